@@ -1,0 +1,8 @@
+using UnityEngine;
+using MantisLODEditor;
+/// <summary>
+/// Has no members; attaching it adds no behaviour.
+/// </summary>
+public class MantisLODEditorOnline : MonoBehaviour
+{
+}
