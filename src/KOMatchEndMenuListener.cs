@@ -31,7 +31,7 @@ public class KOMatchEndMenuListener : MonoBehaviour {
 
 		GameConstants.stopRecording ();
 
-		if(GameConstants.winner == GameConstants.Winner.COACH && (GameConstants.mode == GameConstants.GameMode.MAP_MATCH))
+		if(GameConstants.winner == GameConstants.Winner.PLAYER && (GameConstants.mode == GameConstants.GameMode.MAP_MATCH))
 		{
 			if(Assets.Plugins.SmartLevelsMap.Scripts.LevelsMap.IsStarsEnabled())
 			{

@@ -68,7 +68,7 @@ public class RoundUpMenuListener : MonoBehaviour
 		LevelManager.instance.aiSuccessHitsPerRound = 0;
 		LevelManager.instance.aiEffectivityPerRound = 0;
 		
-		if (GameConstants.winStatus == GameConstants.WinStatus.TIMEOUT || GameConstants.winStatus == GameConstants.WinStatus.KNOCKOUT)
+		if (GameConstants.winStatus == GameConstants.WinStatus.TIMEOUT || GameConstants.winStatus == GameConstants.WinStatus.KO)
 		{
 			GameConstants.isGameEnded = true;
 			Instantiate(Resources.Load("SubMenus/MatchSummary"));

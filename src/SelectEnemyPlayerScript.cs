@@ -309,7 +309,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour {
 	
 	public void backButtonClicked(){
 		
-		if(GameConstants.mode == GameConstants.GameMode.CHAMPIONSHIP)
+		if(GameConstants.mode == GameConstants.GameMode.QUICK_MATCH)
 		{
 			Instantiate(PrefabsContainer.instance.MainMenuPrefab);
 		}

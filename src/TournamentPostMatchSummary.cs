@@ -26,7 +26,7 @@ public class TournamentPostMatchSummary : MonoBehaviour
 		isRestartButtonClicked = false;
 		
 		GameConstants.recordAMatchComplete();
-		if(GameConstants.winner == GameConstants.MatchWinner.PLAYER)
+		if(GameConstants.winner == GameConstants.Winner.PLAYER)
 		{
 			isPlayerWonMatch = true;
 			nextMatchButton.SetActive(true);
@@ -54,7 +54,7 @@ public class TournamentPostMatchSummary : MonoBehaviour
 		bonusLabel.GetComponent<UILocalize>().key=bonusLabel.text;
 		Localization.LoadAndSelect(Localization.language);
 		
-		if(GameConstants.suddenDeathMatchNumber == 8 && GameConstants.winner == GameConstants.MatchWinner.PLAYER)
+		if(GameConstants.suddenDeathMatchNumber == 8 && GameConstants.winner == GameConstants.Winner.PLAYER)
 		{
 		print("//////////////-condition true");
 			Destroy(mainmenuButton);
@@ -135,7 +135,7 @@ public class TournamentPostMatchSummary : MonoBehaviour
 		Time.timeScale=1;
 		MenuManager.state = MenuManager.MenuState.SUDDEN_DEATH_MENU;
 		
-		if(GameConstants.winner != GameConstants.MatchWinner.PLAYER){
+		if(GameConstants.winner != GameConstants.Winner.PLAYER){
 			//lost
 			GameConstants.isSuddenMatchWinner = 0;
 			PlayerPrefs.SetInt("isSuddenMatchWinner", GameConstants.isSuddenMatchWinner);

@@ -161,7 +161,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 		}
 		else
 		{
-			string systemLanguage = GameConstants.getSystemLanguage();
+			GameConstants.getSystemLanguage();
 
 			if(MenuManager.subState == MenuManager.SubMenuState.SELECT_MODE_MENU)
 			{

@@ -60,7 +60,7 @@ public class wcEndMatchSummary : MonoBehaviour {
 		GameConstants.recordAMatchComplete();
 
 		//Check the winner team. Display respective label, label effect, label sprite
-		if(GameConstants.winner == GameConstants.winnig_status.MYTEAM) {
+		if(GameConstants.winner == GameConstants.Winner.PLAYER) {
 
 			isPlayerWonMatch = true;
 			nextMatchButton.SetActive(true);
@@ -115,7 +115,7 @@ public class wcEndMatchSummary : MonoBehaviour {
 		}	
 
 		
-		if(GameConstants.wcknockoutMatch == 2 && GameConstants.winner == GameConstants.winnig_status.MYTEAM) {
+		if(GameConstants.wcknockoutMatch == 2 && GameConstants.winner == GameConstants.Winner.PLAYER) {
 			Destroy(mainmenuButton);
 			Destroy(restartButton);
 		}
@@ -140,7 +140,7 @@ public class wcEndMatchSummary : MonoBehaviour {
 				tournamentTeam WorldcupTeam = (tournamentTeam)GameConstants.wcPlayingTeams[i];
 				if(WorldcupTeam.name == ControllerScript.getTeamNameInt(GameConstants.mySelectedTeam)) {
 					WorldcupTeam.pointss += GameConstants.wcMatchWinPoints;
-					if(GameConstants.winStatus == GameConstants.match_winStatus.NATURAL) {
+					if(GameConstants.winStatus == GameConstants.WinStatus.POINTS) {
 						WorldcupTeam.pointss += GameConstants.wcMatchDrawPoints;
 						WorldcupTeam.draw++;
 					}
@@ -159,7 +159,7 @@ public class wcEndMatchSummary : MonoBehaviour {
 					WorldcupTeam.lose++;} else if(WorldcupTeam.name == GameConstants.tournamentOppenentTeam) {
 					WorldcupTeam.pointss += GameConstants.wcMatchWinPoints;
 					WorldcupTeam.win++;
-					if(GameConstants.winStatus == GameConstants.match_winStatus.NATURAL) {
+					if(GameConstants.winStatus == GameConstants.WinStatus.POINTS) {
 						WorldcupTeam.pointss+=GameConstants.wcMatchDrawPoints;
 						WorldcupTeam.draw++;
 					}

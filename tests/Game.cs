@@ -1,0 +1,78 @@
+// Starts the game the way the example does, with fresh saved data and the game's statics as a new
+// process has them, and plays it with the example's typed commands.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Game
+{
+	static readonly List<KeyValuePair<FieldInfo, object>> statics = new List<KeyValuePair<FieldInfo, object>>();
+
+	static Game()
+	{
+		foreach (Type type in typeof(GameConstants).Assembly.GetTypes())
+		{
+			if (type.Namespace == "UnityEngine" || type.IsGenericTypeDefinition) continue;
+			foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (!f.IsLiteral) statics.Add(new KeyValuePair<FieldInfo, object>(f, Copy(f.GetValue(null))));
+		}
+	}
+
+	static object Copy(object value)
+	{
+		if (value is IList list && !(value is Array))
+		{
+			IList copy = (IList)Activator.CreateInstance(value.GetType());
+			foreach (object item in list) copy.Add(item);
+			return copy;
+		}
+		return value;
+	}
+
+	// The game as it starts the first time on a new device, run up to its main menu.
+	public static void Start(Action<string> setPrefs = null)
+	{
+		foreach (KeyValuePair<FieldInfo, object> s in statics)
+		{
+			if (s.Key.IsInitOnly && s.Value is IList saved && !(saved is Array))
+			{
+				IList live = (IList)s.Key.GetValue(null);
+				live.Clear();
+				foreach (object item in saved) live.Add(item);
+			}
+			else if (!s.Key.IsInitOnly) s.Key.SetValue(null, Copy(s.Value));
+		}
+		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "boxing-tests-prefs.txt");
+		File.Delete(PlayerPrefs.path);
+		PlayerPrefs.Reload();
+		Time.timeScale = 1;
+		UnityEngine.Random.InitState(7);
+		if (setPrefs != null) setPrefs(PlayerPrefs.path);
+		GameSetup.Start();
+		Run("wait 6");
+	}
+
+	// The game started again on the same device: saved data stays, the rest starts anew.
+	public static void Restart()
+	{
+		string path = PlayerPrefs.path;
+		string saved = File.Exists(path) ? File.ReadAllText(path) : string.Empty;
+		Start(p => File.WriteAllText(p, saved));
+	}
+
+	public static void Run(params string[] commands)
+	{
+		foreach (string command in commands) Commands.Run(command);
+	}
+
+	public static T Screen<T>() where T : Component
+	{
+		return (T)Commands.Find(typeof(T).Name);
+	}
+}
