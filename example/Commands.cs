@@ -136,6 +136,7 @@ public static class Commands
 
 	static string Shown(object widget)
 	{
+		if (widget is GameObject go) widget = (object)go.GetComponent<UILabel>() ?? go.GetComponent<UISprite>();
 		Component c = widget as Component;
 		if (c == null || c.gameObject == null || !c.gameObject.activeInHierarchy) return null;
 		if (widget is UILabel label) return "\"" + label.text + "\"";

@@ -80,7 +80,7 @@ public static class GameSetup
 		Resource("Menus/TorunamentLevelsMenu", TournamentLevelsMenu);
 		Resource("Menus/VersusMenu", () => Menu("VersusMenu", typeof(VersusMenuListener), typeof(AudioSource)));
 		Resource("Menus/wcGroupStage", () => Menu("wcGroupStage"));
-		Resource("SubMenus/AlertDialog", () => Menu("AlertDialog", typeof(AlertDialogManager)));
+		Resource("SubMenus/AlertDialog", AlertDialog);
 		Resource("SubMenus/EntryFeeDialog", () => Menu("EntryFeeDialog", typeof(MatchFeeDialogListener)));
 		Resource("SubMenus/InsufficientAmoutDialog", () => Menu("InsufficientAmoutDialog", typeof(InsufficientAmountDialogListener)));
 		Resource("SubMenus/KOMatchEndMenuManager", () => WithGymDialog(Menu("KOMatchEndMenuManager", typeof(TournamentPostMatchSummary))));
@@ -98,13 +98,15 @@ public static class GameSetup
 			Resource("SubMenus/" + name, () => ItemPack(name));
 		}
 		Resource("Prefabs/Player_Menu", PlayerMenu);
-		for (int i = 1; i <= 10; i++)
+		// A fighter for each of the ten selectable boxers, an opponent and an entrance for each team.
+		for (int i = 1; i <= ControllerScript.getArrayOfTeams().Length; i++)
 		{
 			int n = i;
 			Resource("Prefabs/Opponents/Opponent_" + n, () => Add("Opponent_" + n, null, null, typeof(Animator)));
+			Resource("EntranceWrestler_" + n, () => Add("EntranceWrestler", null, null, typeof(Animator)));
+			if (n > 10) continue;
 			Resource("Prefabs/Hair/Hair_" + n, () => Add("Hair_" + n, null, "Hair"));
 			Resource("Wrestler_" + n, Wrestler);
-			Resource("EntranceWrestler_" + n, () => Add("EntranceWrestler", null, null, typeof(Animator)));
 		}
 		for (int i = 0; i < 8; i++)
 			Resource("Effects/HitEffect" + i, () => Add("HitEffect", null, null, typeof(DestroyPartical)));
@@ -251,12 +253,11 @@ public static class GameSetup
 	static void WirePrefabs(PrefabsContainer c)
 	{
 		c.Wrestlers = new GameObject[10];
-		c.EntranceWrestlers = new GameObject[10];
-		for (int i = 0; i < 10; i++)
-		{
+		c.EntranceWrestlers = new GameObject[ControllerScript.getArrayOfTeams().Length];
+		for (int i = 0; i < c.Wrestlers.Length; i++)
 			c.Wrestlers[i] = Prefab("Wrestler_" + (i + 1));
+		for (int i = 0; i < c.EntranceWrestlers.Length; i++)
 			c.EntranceWrestlers[i] = Prefab("EntranceWrestler_" + (i + 1));
-		}
 		c.MainMenuPrefab = Prefab("Menus/MainMenu");
 		c.VersusMenuPrefab = Prefab("SubMenus/VersusMenu3d");
 		c.PlayerSelectionMenuPrefab = Prefab("Menus/PlayerCustomizationMenu");
@@ -407,6 +408,15 @@ public static class GameSetup
 		GameObject opponent = Add("Opponent", menu, "OponentTeam", typeof(Animator), typeof(SelectEnemyPlayerScript));
 		Add("ParentBox", opponent);
 		return Fill(menu);
+	}
+
+	static GameObject AlertDialog()
+	{
+		GameObject dialog = Add("AlertDialog", null, null, typeof(AlertDialogManager));
+		AlertDialogManager manager = dialog.GetComponent<AlertDialogManager>();
+		manager.coinWidget = Add("CoinWidget", dialog);
+		manager.coinLabel = Add("Coins", manager.coinWidget, null, typeof(UILabel), typeof(UILocalize)).GetComponent<UILabel>();
+		return Fill(dialog);
 	}
 
 	static GameObject CountrySelectionMenu()

@@ -146,11 +146,14 @@ public class GameConstants
     public static string[] lang = { "ENGLISH",
                                      "FRENCH",
                                      "CHINESE",
+                                    "ARABIC",
                                     "SPANISH",
                                     "GERMAN",
                                     "JAPANESE",
                                     "RUSSIAN",
-                                    "ITALIAN"
+                                    "ITALIAN",
+                                    "PORTUGUESE",
+                                    "KOREAN"
                                    };
 
     #endregion
@@ -854,7 +857,7 @@ public class GameConstants
     public static void getSystemLanguage()
     {
         Debug.Log(Application.systemLanguage);
-        for (int i = 0; i < lang.Length - 1; i++)
+        for (int i = 0; i < lang.Length; i++)
         {
             if (Application.systemLanguage.ToString().ToLower() == lang[i].ToString().ToLower())
             {

@@ -96,7 +96,6 @@ public class MatchEndMenuManager : MonoBehaviour
 		Time.timeScale = 1;
 		if (GameConstants.mode == GameConstants.GameMode.QUICK_MATCH)
 		{
-			Instantiate(Resources.Load("SubMenus/QuickMatchEndMenuManager"));
 			Instantiate(PrefabsContainer.instance.QuickMatchEndMenuManager);
 
 		}

@@ -83,7 +83,7 @@ public class PlayerEfficiencyMenuListener : MonoBehaviour
 												player_current_staminaValue.text = string.Empty + GameConstants.PLAYER_STAMINA_VALUE;
 												currentStamina.value = GameConstants.PLAYER_STAMINA_VALUE / 100;
 												updateCoins ();
-												GameConstants.setStamina();
+												GameConstants.setStamina(GameConstants.GetSelectedPlayer());
 
 												if (nextStamina.value < .9f) {
 
@@ -110,7 +110,7 @@ public class PlayerEfficiencyMenuListener : MonoBehaviour
 												player_current_defenseValue.text = string.Empty + GameConstants.PLAYER_DEFENCE_VALUE;
 												currentDefense.value = GameConstants.PLAYER_DEFENCE_VALUE / 100;
 												updateCoins ();
-												GameConstants.setDefence();
+												GameConstants.setDefence(GameConstants.GetSelectedPlayer());
 												if (nextDefense.value < .9f) {
 																nextDefense.value = GameConstants.PLAYER_DEFENCE_VALUE / 100 + .1f;
 																buyDefenceLabel.text = string.Empty + itemsPriceMenu.playerGymUpgradeLevel [(int)(GameConstants.PLAYER_DEFENCE_VALUE / 10) + 1];
@@ -138,7 +138,7 @@ public class PlayerEfficiencyMenuListener : MonoBehaviour
 												player_current_strengthValue.text = string.Empty + GameConstants.PLAYER_STRENGTH_VALUE;
 												currentStrength.value = GameConstants.PLAYER_STRENGTH_VALUE / 100;
 												updateCoins ();
-												GameConstants.setStrength();
+												GameConstants.setStrength(GameConstants.GetSelectedPlayer());
 												if (nextStrength.value < .9f) {
 																nextStrength.value = GameConstants.PLAYER_STRENGTH_VALUE / 100 + .1f;
 																buyStrengthLabel.text = string.Empty + itemsPriceMenu.playerGymUpgradeLevel [(int)(GameConstants.PLAYER_STRENGTH_VALUE / 10) + 1];

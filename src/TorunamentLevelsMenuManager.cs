@@ -44,7 +44,7 @@ public class TorunamentLevelsMenuManager : MonoBehaviour
 	//call it on next button clicked
 	public void nextButtonClicked()
 	{
-		ControllerScript.team2 = GameModeManager.tournamentMatchNumber;
+		ControllerScript.team2 = Array.IndexOf(ControllerScript.getArrayOfTeams(), GameModeManager.tornamentPlayingTeams[GameModeManager.tournamentMatchNumber]) + 1;
 		Instantiate(PrefabsContainer.instance.VersusMenuPrefab);
 		Destroy(transform.root.gameObject);
 	}

@@ -133,6 +133,7 @@ public class UserProfileData : MonoBehaviour {
 			
 
 			PlayerPrefs.Save();
+			GameConstants.mySelectedTeam = indexOfTeam1;
 			GameConstants.saveMySelectedTeam();
 			status.text = "updated";
 			if (GameObject.FindGameObjectWithTag ("Header") != null) {

@@ -250,7 +250,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 		}
 		else
 		{
-			GameConstants.neededCoins = GameConstants.PlayerPrice[GameConstants.GetSelectedPlayer() - 1];
+			GameConstants.neededCoins = GameConstants.PlayerPrice[GameConstants.GetSelectedPlayer() - 1] - GameConstants.getCoins();
 			Instantiate(PrefabsContainer.instance.InsufficientAmountDialogue);
 		}
 	}
