@@ -35,8 +35,23 @@ static class Game
 		return value;
 	}
 
-	// The game as it starts the first time on a new device, run up to its main menu.
-	public static void Start(Action<string> setPrefs = null)
+	// The game as it starts the first time on a new device, run up to its main menu. Whatever the
+	// test changes before the start (saved data, settings) is done in before.
+	public static void Start(Action before = null)
+	{
+		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "boxing-tests-prefs.txt");
+		File.Delete(PlayerPrefs.path);
+		Boot(before);
+	}
+
+	// The game started again on the same device after a normal quit: saved data stays.
+	public static void Restart()
+	{
+		PlayerPrefs.Save();
+		Boot(null);
+	}
+
+	static void Boot(Action before)
 	{
 		foreach (KeyValuePair<FieldInfo, object> s in statics)
 		{
@@ -48,22 +63,11 @@ static class Game
 			}
 			else if (!s.Key.IsInitOnly) s.Key.SetValue(null, Copy(s.Value));
 		}
-		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "boxing-tests-prefs.txt");
-		File.Delete(PlayerPrefs.path);
 		PlayerPrefs.Reload();
-		Time.timeScale = 1;
 		UnityEngine.Random.InitState(7);
-		if (setPrefs != null) setPrefs(PlayerPrefs.path);
+		if (before != null) before();
 		GameSetup.Start();
 		Run("wait 6");
-	}
-
-	// The game started again on the same device: saved data stays, the rest starts anew.
-	public static void Restart()
-	{
-		string path = PlayerPrefs.path;
-		string saved = File.Exists(path) ? File.ReadAllText(path) : string.Empty;
-		Start(p => File.WriteAllText(p, saved));
 	}
 
 	public static void Run(params string[] commands)
