@@ -117,7 +117,7 @@ public static class GameSetup
 		Resource("PrefabsContainer/KoMatchSummary", () => Menu("KoMatchSummary", typeof(KOMatchEndMenuListener)));
 		Resource("PrefabsContainer/RoundUpScoringMenu", () => Menu("RoundUpScoringMenu", typeof(RoundUpMenuListener)));
 		Resource("PrefabsContainer/PauseMenu", () => Menu("PauseMenu"));
-		Resource("PrefabsContainer/MoreGamesEndMenu", () => Menu("MoreGamesEndMenu", typeof(MoreGamesButtonManager)));
+		Resource("PrefabsContainer/MoreGamesEndMenu", MoreGamesEndMenu);
 		Resource("PrefabsContainer/PlayerGymMenu", () => Menu("PlayerGymMenu", typeof(PlayerGymMenuScript)));
 		Resource("PrefabsContainer/PlayerAchievementsMenu", () => Menu("PlayerAchievementsMenu", typeof(PlayerAchievementsMenu), typeof(AudioSource)));
 		Resource("PrefabsContainer/LanguageSettings", () => Menu("LanguageSettings", typeof(LanguageMenuListeners)));
@@ -309,8 +309,8 @@ public static class GameSetup
 		Fill(entrance);
 		Fill(mainPlayers);
 
-		Fill(Add("EntranceMover", null, null, typeof(EntranceMover)));
-		Add("EntranceCamera", null, null, typeof(Camera), typeof(EntranceCamera));
+		Fill(Add("EntranceMover", entrance, null, typeof(EntranceMover)));
+		Add("EntranceCamera", entrance, null, typeof(Camera), typeof(EntranceCamera));
 		Fill(Add("Main Camera", null, "MainCamera", typeof(Camera), typeof(CameraScript)));
 		Add("CameraObject", null, "CameraObject");
 		GameObject hud = Add("HUD", null, "HUD", typeof(HUDMenu), typeof(ActionSwipeListener));
@@ -407,6 +407,13 @@ public static class GameSetup
 		GameObject menu = Add("VersusMenu3d", null, null, typeof(VersusMenuListener), typeof(AudioSource));
 		GameObject opponent = Add("Opponent", menu, "OponentTeam", typeof(Animator), typeof(SelectEnemyPlayerScript));
 		Add("ParentBox", opponent);
+		return Fill(menu);
+	}
+
+	static GameObject MoreGamesEndMenu()
+	{
+		GameObject menu = Add("MoreGamesEndMenu", null, null, typeof(MoreGamesButtonManager));
+		Add("PromotedGame", menu, null, typeof(OpenUrlOnButtonClick)).GetComponent<OpenUrlOnButtonClick>().androidURL = "com.example.promotedgame";
 		return Fill(menu);
 	}
 

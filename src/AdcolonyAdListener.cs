@@ -111,6 +111,7 @@ public class AdcolonyAdListener : MonoBehaviour {
 	private void OnOpened(AdColony.InterstitialAd ad_)
 	{
 		Debug.Log("AdColony.Ads.OnOpened called");
+		Ad = null;
 		IsAdAvailable = false;
 		
 	}
@@ -221,8 +222,6 @@ public class AdcolonyAdListener : MonoBehaviour {
 			Debug.Log ("**** Cache ADColony REWARDED Video Ads ****");
 			AdOptions adOptions = new AdOptions ();
 			
-			AdConstants.showAd = false;
-			
 			AdColony.Ads.RequestInterstitialAd (AdConstants.adColonyRewardedZoneId, adOptions);
 		}else{
 			Debug.Log ("**** Adcolony trying to CACHE Rewarded Video Ads and Adcolony not yet initialized ****");
@@ -235,6 +234,7 @@ public class AdcolonyAdListener : MonoBehaviour {
 			if (Ad != null) {
 				Debug.Log ("**** Play ADColony REWARDED video ****");
 				AdColony.Ads.ShowAd(Ad);	
+				AdConstants.showAd = false;
 			}else{
 				Debug.Log ("**** Can't Play ADColony REWARDED video ==> Ad == null ****");
 			}

@@ -60,6 +60,7 @@ public class FightTests
 	public void EveryActionIsThrownAndLandsOrIsBlocked()
 	{
 		StartQuickMatch();
+		AiScript.instance.timeForNextAttack = 1000;
 		foreach (string action in new[] { "leftButtonTapped", "rightButtonTapped", "leftSwipedUp", "rightSwipedUp", "leftSwipedSideways", "rightSwipedSideways", "doubleTapped" })
 			Game.Run("tap ActionSwipeListener " + action, "wait 1");
 		LevelManager match = LevelManager.instance;

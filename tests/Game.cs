@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -13,6 +14,10 @@ using Xunit;
 static class Game
 {
 	static readonly List<KeyValuePair<FieldInfo, object>> statics = new List<KeyValuePair<FieldInfo, object>>();
+
+	// The statics are read before any test runs, as a new process of the game has them.
+	[ModuleInitializer]
+	internal static void ReadStatics() { }
 
 	static Game()
 	{
@@ -39,7 +44,7 @@ static class Game
 	// test changes before the start (saved data, settings) is done in before.
 	public static void Start(Action before = null)
 	{
-		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "boxing-tests-prefs.txt");
+		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "boxing-tests-prefs-" + Environment.ProcessId + ".txt");
 		File.Delete(PlayerPrefs.path);
 		Boot(before);
 	}
