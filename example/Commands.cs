@@ -23,7 +23,7 @@ public static class Commands
 			case "tap": Tap(words[1], words[2], words.Length > 3 ? words[3] : null); break;
 			case "type": TypeText(words[1], words.Length > 2 ? rest.Substring(words[1].Length).Trim() : string.Empty); break;
 			case "key": Input.Press(words[1]); break;
-			case "axis": Input.SetAxis(words[1], Number(words[2])); break;
+			case "axis": Input.SetAxis(rest.Substring(0, rest.LastIndexOf(' ')), Number(rest.Substring(rest.LastIndexOf(' ') + 1))); break;
 			case "gui": GUI.Click(rest); break;
 			case "level": LevelsMap.TapLevel(int.Parse(words[1])); break;
 			case "quit": Application.Quit(); break;

@@ -120,7 +120,7 @@ public static class GameSetup
 		Resource("PrefabsContainer/MoreGamesEndMenu", MoreGamesEndMenu);
 		Resource("PrefabsContainer/PlayerGymMenu", () => Menu("PlayerGymMenu", typeof(PlayerGymMenuScript)));
 		Resource("PrefabsContainer/PlayerAchievementsMenu", () => Menu("PlayerAchievementsMenu", typeof(PlayerAchievementsMenu), typeof(AudioSource)));
-		Resource("PrefabsContainer/LanguageSettings", () => Menu("LanguageSettings", typeof(LanguageMenuListeners)));
+		Resource("PrefabsContainer/LanguageSettings", LanguageSettings);
 		Resource("PrefabsContainer/RateUsDialogue", () => Menu("RateUsDialogue"));
 		Resource("PrefabsContainer/MoreGamesMenu", () => Menu("MoreGamesMenu", typeof(MoreGamesSlidingMenuManager)));
 		Resource("PrefabsContainer/SettingsMenu", SettingsMenu);
@@ -372,7 +372,11 @@ public static class GameSetup
 		sparksPicker.GetComponent<ColorPicker>().receiver = sparks;
 		Add("HueStrip", sparksPicker, null, typeof(ColorHuePicker));
 		Add("Backdrop", null, null, typeof(SpriteRenderer), typeof(AutoStretchSprite));
-		Fill(Add("ViewportCamera", null, null, typeof(Camera), typeof(UIViewport)));
+		UIViewport viewport = Add("ViewportCamera", null, null, typeof(Camera), typeof(UIViewport)).GetComponent<UIViewport>();
+		viewport.topLeft = Add("TopLeft", viewport.gameObject).transform;
+		viewport.topLeft.position = new Vector3(-2, 1, 5);
+		viewport.bottomRight = Add("BottomRight", viewport.gameObject).transform;
+		viewport.bottomRight.position = new Vector3(2, -1, 5);
 		Add("Main Camera", null, "MainCamera", typeof(Camera), typeof(ChaseCamera));
 		Add("Spark", null, null, typeof(DestroySelf));
 	}
@@ -414,6 +418,13 @@ public static class GameSetup
 	{
 		GameObject menu = Add("MoreGamesEndMenu", null, null, typeof(MoreGamesButtonManager));
 		Add("PromotedGame", menu, null, typeof(OpenUrlOnButtonClick)).GetComponent<OpenUrlOnButtonClick>().androidURL = "com.example.promotedgame";
+		return Fill(menu);
+	}
+
+	static GameObject LanguageSettings()
+	{
+		GameObject menu = Add("LanguageSettings", null, null, typeof(LanguageMenuListeners));
+		Add("Title", menu, null, typeof(TextMesh), typeof(LocalizedTextMesh)).GetComponent<LocalizedTextMesh>().keyValue = "Language";
 		return Fill(menu);
 	}
 
@@ -464,9 +475,9 @@ public static class GameSetup
 		items.items.Add(new InvBaseItem { id16 = 2, name = "Shorts", slot = InvBaseItem.Slot.Body });
 		items.items.Add(new InvBaseItem { id16 = 3, name = "Shoes", slot = InvBaseItem.Slot.Boots });
 		equipment.GetComponent<EquipItems>().itemIDs = new[] { 1, 2 };
-		GameObject slot = Add("ShoesSlot", menu, null, typeof(UIEquipmentSlot), typeof(EquipRandomItem));
+		GameObject slot = Add("GlovesSlot", menu, null, typeof(UIEquipmentSlot), typeof(EquipRandomItem));
 		slot.GetComponent<UIEquipmentSlot>().equipment = equipment.GetComponent<InvEquipment>();
-		slot.GetComponent<UIEquipmentSlot>().slot = InvBaseItem.Slot.Boots;
+		slot.GetComponent<UIEquipmentSlot>().slot = InvBaseItem.Slot.Weapon;
 		slot.GetComponent<EquipRandomItem>().equipment = equipment.GetComponent<InvEquipment>();
 		return Fill(menu);
 	}
