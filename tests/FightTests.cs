@@ -35,6 +35,8 @@ public class FightTests
 		Assert.Equal("reward", Game.Screen<QuickMatchEndMenuManager>().winBonusLabel.text);
 		Assert.Equal(540, GameConstants.getCoins());
 		Assert.Equal(1, GameConstants.totalNumberOfMatchesWon());
+		Game.Run("tap QuickMatchEndMenuManager MoreGamesButtonCLicked");
+		Assert.Equal(AdConstants.States.OnMoreGames, AdConstants.currentState);
 		Game.Run("tap QuickMatchEndMenuManager ResumeButtonClicked", "wait 2");
 		Assert.Equal("540", Game.Screen<MainMenuListener>().coinsLabel.text);
 		Assert.Empty(EngineLoop.errors);
@@ -54,6 +56,11 @@ public class FightTests
 		Assert.Equal(500, GameConstants.getCoins());
 		Assert.Equal(1, GameConstants.totalNumberOfMatchesPlayed());
 		Assert.Equal(0, GameConstants.totalNumberOfMatchesWon());
+
+		Game.Run("tap QuickMatchEndMenuManager RestartButtonClicked", "wait 1");
+		Assert.Null(Game.Screen<QuickMatchEndMenuManager>());
+		Assert.Equal(GameConstants.WinStatus.NONE, GameConstants.winStatus);
+		Assert.NotNull(Game.Screen<WarmUpPlayersMenuManager>());
 	}
 
 	[Fact]
