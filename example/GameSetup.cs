@@ -455,8 +455,13 @@ public static class GameSetup
 			GameObject card = Add("Card" + i, cards);
 			Add("Flag", card, null, typeof(UISprite));
 			Add("Title", card, null, typeof(UILabel));
-			Add("Value", Add("Team", card), null, typeof(UILabel));
-			Add("Value", Add("Skill", card), null, typeof(UILabel));
+			// The team and skill rows: a caption, then the value the script writes (child 1).
+			foreach (string row in new[] { "Team", "Skill" })
+			{
+				GameObject line = Add(row, card);
+				Add("Caption", line, null, typeof(UILabel));
+				Add("Value", line, null, typeof(UILabel));
+			}
 			Add("Lock", card);
 		}
 		menu.GetComponent<TorunamentLevelsMenuManager>().tournamentTeamContainer = cards;
