@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Text;
 using Assets.Plugins.SmartLevelsMap.Scripts;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 public static class Commands
 {
@@ -62,10 +61,7 @@ public static class Commands
 			go.SendMessage(method, null, SendMessageOptions.DontRequireReceiver);
 			return;
 		}
-		MethodInfo m = null;
-		for (Type t = component.GetType(); t != null && m == null; t = t.BaseType)
-			foreach (MethodInfo candidate in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				if (candidate.Name == method && candidate.GetParameters().Length == (argument == null ? 0 : 1)) { m = candidate; break; }
+		MethodInfo m = EngineLoop.FindMethod(component.GetType(), method, argument == null ? 0 : 1);
 		if (m == null) { Console.WriteLine("no " + method + " on " + target); return; }
 		object[] args = argument == null ? null : new[] { Convert(argument, m.GetParameters()[0].ParameterType) };
 		try { m.Invoke(component, args); }

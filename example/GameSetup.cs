@@ -63,9 +63,9 @@ public static class GameSetup
 		EngineLoop.AddScene("Loader", LoaderScene);
 		EngineLoop.AddScene("MainMenuScene", MainMenuScene);
 		EngineLoop.AddScene("Wrestling_Match", MatchScene);
-		EngineLoop.AddScene("Victory Scene", () => Scene("Victory", typeof(PlayerCelebrationMenuListener)));
+		EngineLoop.AddScene("Victory Scene", () => Menu("Victory", typeof(PlayerCelebrationMenuListener)));
 		EngineLoop.AddScene("MovesPreview", PreviewScene);
-		EngineLoop.AddScene("LevelsMap", () => Scene("LevelsMap", typeof(MapMenuListner)));
+		EngineLoop.AddScene("LevelsMap", () => Menu("LevelsMap", typeof(MapMenuListner)));
 
 		Resource("AdController", AdController);
 		Resource("Menus/MainMenu", MainMenu);
@@ -162,8 +162,6 @@ public static class GameSetup
 	{
 		return Fill(Add(name, null, null, components));
 	}
-
-	static GameObject Scene(string name, params Type[] components) { return Menu(name, components); }
 
 	static GameObject WithGymDialog(GameObject menu)
 	{

@@ -41,7 +41,7 @@ namespace ChartboostSDK
 		static readonly HashSet<CBLocation> interstitials = new HashSet<CBLocation>();
 		static readonly HashSet<CBLocation> inPlays = new HashSet<CBLocation>();
 
-		// The stand-in needs no account, so there is nothing to set up.
+		// The stand-in needs no account; it only prints what it was started with.
 		public static void CreateWithAppId(string appId, string appSignature)
 		{
 			Debug.Log("Chartboost started: app " + appId + ", signature " + appSignature);

@@ -7,7 +7,7 @@ namespace UnityEngine
 {
 	public class RuntimeAnimatorController : Object { }
 	public class Avatar : Object { }
-	public class AudioClip : Object { public float length = 1f; }
+	public class AudioClip : Object { }
 	public class Mesh : Object { }
 
 	public struct AnimatorStateInfo
@@ -132,7 +132,6 @@ namespace UnityEngine
 	{
 		public float length = 1f;
 		public float time;
-		public float weight;
 		public int layer;
 		public WrapMode wrapMode;
 		public void AddMixingTransform(Transform mix) { }
@@ -155,11 +154,10 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isPlaying { get { return playing != null; } }
-		public bool Play(string name) { playing = name; this[name].time = 0f; return true; }
+		public void Play(string name) { playing = name; this[name].time = 0f; }
 		public void CrossFade(string name) { Play(name); }
 		public void CrossFade(string name, float fadeLength) { Play(name); }
-		public void Blend(string name, float targetWeight, float fadeLength) { this[name].weight = targetWeight; }
+		public void Blend(string name, float targetWeight, float fadeLength) { }
 		public void Stop() { playing = null; }
 
 		internal override void CopyStateFrom(Component original) { clips = new Dictionary<string, AnimationState>(); }
@@ -168,9 +166,6 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool loop;
-		public bool mute;
-		public float volume = 1f;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
@@ -180,7 +175,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float orthographicSize = 5f;
-		public float fieldOfView = 60f;
 		public Rect rect = new Rect(0, 0, 1, 1);
 
 		public static Camera main
@@ -205,7 +199,6 @@ namespace UnityEngine
 		bool grounded;
 		float floor;
 		public Vector3 velocity { get; private set; }
-		public bool isGrounded { get { return grounded; } }
 
 		public void Move(Vector3 motion)
 		{
@@ -218,16 +211,14 @@ namespace UnityEngine
 		}
 	}
 
-	public enum ForceMode { Force, Impulse }
+	public enum ForceMode { Impulse }
 
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
 		public bool isKinematic;
 		public bool useGravity = true;
-		public float mass = 1f;
-		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-		public void AddForce(Vector3 force, ForceMode mode) { if (!isKinematic) velocity += force / mass; }
+		public void AddForce(Vector3 force, ForceMode mode) { if (!isKinematic) velocity += force; }
 	}
 
 	public class Collider : Component
@@ -244,11 +235,7 @@ namespace UnityEngine
 		public GameObject gameObject;
 	}
 
-	public class Texture : Object
-	{
-		public int width = 1;
-		public int height = 1;
-	}
+	public class Texture : Object { }
 
 	// Missing art: a blank white texture.
 	public class Texture2D : Texture
@@ -267,10 +254,8 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public bool enabled = true;
 		public Material[] materials = { new Material() };
 		public Material material { get { return materials[0]; } set { materials[0] = value; } }
-		public Material sharedMaterial { get { return materials[0]; } set { materials[0] = value; } }
 		internal override void CopyStateFrom(Component original) { materials = (Material[])materials.Clone(); }
 	}
 
@@ -291,9 +276,5 @@ namespace UnityEngine
 		public string text = string.Empty;
 	}
 
-	public class ParticleSystem : Component
-	{
-		public void Play() { }
-		public void Stop() { }
-	}
+	public class ParticleSystem : Component { }
 }

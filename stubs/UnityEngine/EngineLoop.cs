@@ -36,11 +36,9 @@ namespace UnityEngine
 		{
 			public MonoBehaviour owner;
 			public IEnumerator root;
-			public string method;
 			public readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 			public object waitFor;
 			public float resumeAt;
-			public Coroutine handle = new Coroutine();
 		}
 
 		// ---- the world ----
@@ -123,7 +121,7 @@ namespace UnityEngine
 
 		// ---- lifecycle ----
 
-		internal static MethodInfo FindMethod(Type type, string name, int parameters)
+		public static MethodInfo FindMethod(Type type, string name, int parameters)
 		{
 			string key = type.FullName + ":" + name + ":" + parameters;
 			MethodInfo found;
@@ -142,7 +140,7 @@ namespace UnityEngine
 			MethodInfo m = FindMethod(target.GetType(), method, parameters);
 			if (m == null) return false;
 			object result = Run(() => m.Invoke(target, parameters == 0 ? null : new object[] { value }));
-			if (result is IEnumerator routine && target is MonoBehaviour owner) StartCoroutine(owner, routine, method);
+			if (result is IEnumerator routine && target is MonoBehaviour owner) StartCoroutine(owner, routine);
 			return true;
 		}
 
@@ -400,11 +398,6 @@ namespace UnityEngine
 			invokes.RemoveAll(i => i.target == target && (method == null || i.method == method));
 		}
 
-		internal static bool IsInvoking(MonoBehaviour target, string method)
-		{
-			return invokes.Exists(i => i.target == target && i.method == method);
-		}
-
 		static void RunInvokes()
 		{
 			foreach (Invocation i in invokes.ToArray())
@@ -418,7 +411,7 @@ namespace UnityEngine
 			}
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string method)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (routine == null) return null;
 			if (!owner.gameObject.activeInHierarchy)
@@ -426,20 +419,17 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			Routine r = new Routine { owner = owner, root = routine, method = method };
+			Routine r = new Routine { owner = owner, root = routine };
 			r.stack.Push(routine);
 			if (Advance(r)) routines.Add(r);
-			return r.handle;
+			return new Coroutine();
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner, IEnumerator routine, string method)
+		internal static void StopCoroutines(MonoBehaviour owner, IEnumerator routine)
 		{
 			foreach (Routine r in routines.ToArray())
-				if (r.owner == owner && (routine == null || r.root == routine) && (method == null || r.method == method))
-				{
-					r.handle.done = true;
+				if (r.owner == owner && (routine == null || r.root == routine))
 					routines.Remove(r);
-				}
 		}
 
 		// Runs a coroutine to its next yield; false once it has ended.
@@ -450,7 +440,7 @@ namespace UnityEngine
 				IEnumerator top = r.stack.Peek();
 				bool more = false;
 				bool failed = true;
-				Run(() => { more = top.MoveNext(); failed = false; return null; });
+				Guard(() => { more = top.MoveNext(); failed = false; });
 				if (failed) { r.stack.Clear(); break; }
 				if (!more) { r.stack.Pop(); continue; }
 				object value = top.Current;
@@ -459,7 +449,6 @@ namespace UnityEngine
 				if (value is WaitForSeconds wait) r.resumeAt = Time.time + wait.seconds;
 				return true;
 			}
-			r.handle.done = true;
 			return false;
 		}
 
@@ -467,7 +456,6 @@ namespace UnityEngine
 		{
 			if (r.waitFor is WaitForSeconds) return Time.time + 1e-4f >= r.resumeAt;
 			if (r.waitFor is WWW www) return www.Finish();
-			if (r.waitFor is Coroutine c) return c.done;
 			return true;
 		}
 
@@ -476,7 +464,7 @@ namespace UnityEngine
 			foreach (Routine r in routines.ToArray())
 			{
 				if (!routines.Contains(r)) continue;
-				if (r.owner.destroyed || !r.owner.gameObject.activeInHierarchy) { routines.Remove(r); r.handle.done = true; continue; }
+				if (r.owner.destroyed || !r.owner.gameObject.activeInHierarchy) { routines.Remove(r); continue; }
 				if (Ready(r) && !Advance(r)) routines.Remove(r);
 			}
 		}
@@ -510,7 +498,7 @@ namespace UnityEngine
 			loadedLevelName = scenes[index].Key;
 			Time.timeSinceLevelLoad = 0f;
 			suspended++;
-			try { Run(() => { scenes[index].Value(); return null; }); }
+			try { Guard(scenes[index].Value); }
 			finally { suspended--; }
 			List<GameObject> built = new List<GameObject>(builtObjects);
 			builtObjects.Clear();
@@ -518,11 +506,11 @@ namespace UnityEngine
 				if (go.transform.parent == null && go.live && !go.destroyed) WakeUp(go);
 		}
 
-		public static void Frame()
+		static void Frame()
 		{
 			Time.Advance(FrameTime);
 			StartPending();
-			foreach (Action action in posted.ToArray()) { posted.Remove(action); Run(() => { action(); return null; }); }
+			foreach (Action action in posted.ToArray()) { posted.Remove(action); Guard(action); }
 			CallAll("FixedUpdate");
 			CallAll("Update");
 			RunInvokes();

@@ -13,12 +13,8 @@ namespace UnityEngine
 		static float scale = 1f;
 		public static float deltaTime { get; private set; }
 		public static float unscaledDeltaTime { get; private set; }
-		public static float fixedDeltaTime { get { return deltaTime; } }
 		public static float time { get; private set; }
-		public static float unscaledTime { get; private set; }
-		public static float realtimeSinceStartup { get { return unscaledTime; } }
 		public static float timeSinceLevelLoad { get; internal set; }
-		public static int frameCount { get; private set; }
 
 		public static float timeScale
 		{
@@ -30,26 +26,18 @@ namespace UnityEngine
 		{
 			unscaledDeltaTime = frame;
 			deltaTime = frame * scale;
-			unscaledTime += frame;
 			time += deltaTime;
 			timeSinceLevelLoad += deltaTime;
-			frameCount++;
 		}
 
 		internal static void Reset()
 		{
 			scale = 1f;
-			deltaTime = unscaledDeltaTime = time = unscaledTime = timeSinceLevelLoad = 0f;
-			frameCount = 0;
+			deltaTime = unscaledDeltaTime = time = timeSinceLevelLoad = 0f;
 		}
 	}
 
 	public enum SystemLanguage { English, French, Chinese, Arabic, Spanish, German, Japanese, Russian, Italian, Portuguese, Korean, Unknown }
-
-	public class AsyncOperation
-	{
-		public bool isDone;
-	}
 
 	public static class Application
 	{
@@ -58,8 +46,8 @@ namespace UnityEngine
 		public static string loadedLevelName { get { return EngineLoop.loadedLevelName; } }
 		public static void LoadLevel(int index) { EngineLoop.LoadScene(index); }
 		public static void LoadLevel(string name) { EngineLoop.LoadScene(name); }
-		public static AsyncOperation LoadLevelAsync(int index) { EngineLoop.LoadScene(index); return new AsyncOperation(); }
-		public static AsyncOperation LoadLevelAsync(string name) { EngineLoop.LoadScene(name); return new AsyncOperation(); }
+		public static void LoadLevelAsync(int index) { EngineLoop.LoadScene(index); }
+		public static void LoadLevelAsync(string name) { EngineLoop.LoadScene(name); }
 		public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
 
 		public static void Quit()
@@ -128,7 +116,6 @@ namespace UnityEngine
 		public static void SetFloat(string key, float value) { Values[key] = value; }
 		public static void SetString(string key, string value) { Values[key] = value ?? string.Empty; }
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { Values.Remove(key); }
 		public static void DeleteAll() { Values.Clear(); }
 
 		public static void Save()
@@ -157,7 +144,7 @@ namespace UnityEngine
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 	}
 
-	public enum KeyCode { None, Escape, Space, Return, Mouse0, Mouse1 }
+	public enum KeyCode { Escape }
 
 	// Keys, buttons and axes the example presses; a key or button counts as down for one frame.
 	public static class Input
@@ -288,7 +275,6 @@ namespace UnityEngine
 			return true;
 		}
 
-		public bool isDone { get { return finished || request.IsCompleted; } }
 		public string text { get { Finish(); return failure == null ? result : string.Empty; } }
 		public string error { get { Finish(); return failure; } }
 	}
@@ -313,7 +299,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public void Call(string methodName, params object[] args) { }
 		public T Get<T>(string fieldName) { return default(T); }
 
 		public T GetStatic<T>(string fieldName)
