@@ -27,6 +27,11 @@ public static class GameSetup
 		{ "MatchEndMenuManager.playerPointsLabel", 12 },
 		{ "MatchEndMenuManager.AIPointsLabel", 12 },
 		{ "MatchEndMenuManager.Hidelables", 2 },
+		{ "wcGroupStageMenu.teamNameLabels", 4 },
+		{ "wcGroupStageMenu.pointsLabels", 4 },
+		{ "wcGroupStageMenu.winLabels", 4 },
+		{ "wcGroupStageMenu.drawLabels", 4 },
+		{ "wcGroupStageMenu.loseLabels", 4 },
 		{ "HUDMenu.ComboStamina", 0 },
 		{ "CameraScript.pickUps", 0 },
 		{ "CameraScript.PlayersCameraPosition", 0 },
@@ -79,7 +84,7 @@ public static class GameSetup
 		Resource("Menus/TeamSelectMenu", () => Menu("TeamSelectMenu", typeof(CustomizePlayerMenuListener)));
 		Resource("Menus/TorunamentLevelsMenu", TournamentLevelsMenu);
 		Resource("Menus/VersusMenu", () => Menu("VersusMenu", typeof(VersusMenuListener), typeof(AudioSource)));
-		Resource("Menus/wcGroupStage", () => Menu("wcGroupStage"));
+		Resource("Menus/wcGroupStage", () => Menu("wcGroupStage", typeof(wcGroupStageMenu)));
 		Resource("SubMenus/AlertDialog", AlertDialog);
 		Resource("SubMenus/EntryFeeDialog", () => Menu("EntryFeeDialog", typeof(MatchFeeDialogListener)));
 		Resource("SubMenus/InsufficientAmoutDialog", () => Menu("InsufficientAmoutDialog", typeof(InsufficientAmountDialogListener)));
@@ -116,7 +121,7 @@ public static class GameSetup
 		Resource("PrefabsContainer/VictoryEffect", () => Menu("VictoryEffect"));
 		Resource("PrefabsContainer/KoMatchSummary", () => Menu("KoMatchSummary", typeof(KOMatchEndMenuListener)));
 		Resource("PrefabsContainer/RoundUpScoringMenu", () => Menu("RoundUpScoringMenu", typeof(RoundUpMenuListener)));
-		Resource("PrefabsContainer/PauseMenu", () => Menu("PauseMenu"));
+		Resource("PrefabsContainer/PauseMenu", () => Menu("PauseMenu", typeof(PauseMenuListener)));
 		Resource("PrefabsContainer/MoreGamesEndMenu", MoreGamesEndMenu);
 		Resource("PrefabsContainer/PlayerGymMenu", () => Menu("PlayerGymMenu", typeof(PlayerGymMenuScript)));
 		Resource("PrefabsContainer/PlayerAchievementsMenu", () => Menu("PlayerAchievementsMenu", typeof(PlayerAchievementsMenu), typeof(AudioSource)));

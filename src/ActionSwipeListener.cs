@@ -43,7 +43,9 @@ public class ActionSwipeListener : MonoBehaviour
 	/// </summary>
 	bool punch(string attackType, string tutorialMessage, bool combo)
 	{
-		if (Time.timeScale == 0 || !LevelManager.instance.roundInProgress || playerAnimation.Share.isPlayingPunchAnimation())
+		// One hit is in flight at a time: no punch while the opponent's is landing.
+		if (Time.timeScale == 0 || !LevelManager.instance.roundInProgress || playerAnimation.Share.isPlayingPunchAnimation()
+			|| (playerAnimation.Share.hitOnPlayer && AiAnimation.Share.isPlayingPunchAnimation()))
 			return false;
 		playerAnimation.Share.Attack(attackType);
 		if (!playerAnimation.Share.isPlayingPunchAnimation())

@@ -50,7 +50,8 @@ public class AiScript : MonoBehaviour
 		}
 
 		timeForNextAttack -= Time.deltaTime;
-		if (timeForNextAttack > 0)
+		// One hit is in flight at a time: the player's landing punch is waited for.
+		if (timeForNextAttack > 0 || (playerAnimation.Share.hitOnEnemy && playerAnimation.Share.isPlayingPunchAnimation()))
 			return;
 		// A quicker opponent punches more often.
 		timeForNextAttack = 4 - GameConstants.ENEMY_QUICKNESS_VALUE / 50;
@@ -87,8 +88,10 @@ public class AiScript : MonoBehaviour
 		if (GameConstants.enemyLife <= 0)
 			return;
 		GameConstants.enemyLife = Mathf.Max(0, GameConstants.enemyLife - damage);
-		if (GameConstants.enemyLife <= 0)
+		// Less than half a point shows as an empty bar, and is a knockout.
+		if (GameConstants.enemyLife < 0.5f)
 		{
+			GameConstants.enemyLife = 0;
 			GetComponent<AiAnimation>().Dead();
 			LevelManager.instance.knockOut(GameConstants.Winner.PLAYER);
 		}

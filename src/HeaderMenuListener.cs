@@ -61,6 +61,7 @@ public class HeaderMenuListener : MonoBehaviour {
 
 	public void addCoinsButtonClicked(){
 		if (GameObject.FindGameObjectWithTag ("StoreMenu") == null) {
+			Instantiate (PrefabsContainer.instance.StoreMenu);
 		}
 	}
 	public void updateProfileButtonClicked(){

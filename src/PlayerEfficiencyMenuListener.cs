@@ -73,7 +73,7 @@ public class PlayerEfficiencyMenuListener : MonoBehaviour
 				{
 								if (GameConstants.PLAYER_STAMINA_VALUE < 90 && GameConstants.getCoins () >= itemsPriceMenu.playerGymUpgradeLevel [(int)(GameConstants.PLAYER_STAMINA_VALUE / 10) + 1]) {
 												GameConstants.updateCoins (GameConstants.getCoins () - itemsPriceMenu.playerGymUpgradeLevel [(int)(GameConstants.PLAYER_STAMINA_VALUE / 10) + 1]);
-												GameConstants.PLAYER_STAMINA_VALUE += 10;
+												GameConstants.PLAYER_STAMINA_VALUE = Mathf.Min(90, GameConstants.PLAYER_STAMINA_VALUE + 10);
 												if (GameConstants.PLAYER_STAMINA_VALUE >= 90) {
 																Destroy (buyStaminaLabel.gameObject.transform.parent.gameObject);
 												}
@@ -100,7 +100,7 @@ public class PlayerEfficiencyMenuListener : MonoBehaviour
 				{
 								if (GameConstants.PLAYER_DEFENCE_VALUE < 90 && GameConstants.getCoins () >= itemsPriceMenu.playerGymUpgradeLevel [(int)(GameConstants.PLAYER_DEFENCE_VALUE / 10) + 1]) {
 												GameConstants.updateCoins (GameConstants.getCoins () - itemsPriceMenu.playerGymUpgradeLevel [(int)(GameConstants.PLAYER_DEFENCE_VALUE / 10) + 1]);
-												GameConstants.PLAYER_DEFENCE_VALUE += 10;
+												GameConstants.PLAYER_DEFENCE_VALUE = Mathf.Min(90, GameConstants.PLAYER_DEFENCE_VALUE + 10);
 												if (GameConstants.PLAYER_DEFENCE_VALUE >= 90) {
 																Destroy (buyDefenceLabel.gameObject.transform.parent.gameObject);
 												}
@@ -126,7 +126,7 @@ public class PlayerEfficiencyMenuListener : MonoBehaviour
 								if (GameConstants.PLAYER_STRENGTH_VALUE < 90 && GameConstants.getCoins () >= itemsPriceMenu.playerGymUpgradeLevel [(int)(GameConstants.PLAYER_STRENGTH_VALUE / 10) + 1]) {
 												GameConstants.updateCoins (GameConstants.getCoins () - itemsPriceMenu.playerGymUpgradeLevel [(int)(GameConstants.PLAYER_STRENGTH_VALUE / 10) + 1]);
 
-												GameConstants.PLAYER_STRENGTH_VALUE += 10;
+												GameConstants.PLAYER_STRENGTH_VALUE = Mathf.Min(90, GameConstants.PLAYER_STRENGTH_VALUE + 10);
 												
 												if (GameConstants.PLAYER_STRENGTH_VALUE >= 90) {
 																Destroy (buyStrengthLabel.gameObject.transform.parent.gameObject);

@@ -72,7 +72,7 @@ public class PlayerGymMenuScript : MonoBehaviour {
 	public void increaseStaminaButton(){
 		if(GameConstants.PLAYER_STAMINA_VALUE<90 && GameConstants.getCoins()>=itemsPriceMenu.playerGymUpgradeLevel[(int) ((GameConstants.PLAYER_STAMINA_VALUE / 10)) + 1]){
 			GameConstants.updateCoins(GameConstants.getCoins()-itemsPriceMenu.playerGymUpgradeLevel[(int) ((GameConstants.PLAYER_STAMINA_VALUE / 10)) + 1]);
-			GameConstants.PLAYER_STAMINA_VALUE+=10;
+			GameConstants.PLAYER_STAMINA_VALUE = Mathf.Min(90, GameConstants.PLAYER_STAMINA_VALUE + 10);
 			
 			if(GameConstants.PLAYER_STAMINA_VALUE >= 90)
 			{
@@ -100,7 +100,7 @@ public class PlayerGymMenuScript : MonoBehaviour {
 	public void increaseDefenceButton(){
 		if(GameConstants.PLAYER_DEFENCE_VALUE<90 && GameConstants.getCoins()>=itemsPriceMenu.playerGymUpgradeLevel[(int) ((GameConstants.PLAYER_DEFENCE_VALUE / 10)) + 1]){
 			GameConstants.updateCoins(GameConstants.getCoins()-itemsPriceMenu.playerGymUpgradeLevel[(int) ((GameConstants.PLAYER_DEFENCE_VALUE / 10)) + 1]);
-			GameConstants.PLAYER_DEFENCE_VALUE+=10;
+			GameConstants.PLAYER_DEFENCE_VALUE = Mathf.Min(90, GameConstants.PLAYER_DEFENCE_VALUE + 10);
 			if(GameConstants.PLAYER_DEFENCE_VALUE >= 90){
 				Destroy(buyDefenceLabel.gameObject.transform.parent.gameObject);
 			}
@@ -124,7 +124,7 @@ public class PlayerGymMenuScript : MonoBehaviour {
 	public void increaseStrengthButton(){
 		if(GameConstants.PLAYER_STRENGTH_VALUE < 90 && GameConstants.getCoins()>=itemsPriceMenu.playerGymUpgradeLevel[(int) ((GameConstants.PLAYER_STRENGTH_VALUE / 10)) + 1]){
 			GameConstants.updateCoins(GameConstants.getCoins()-itemsPriceMenu.playerGymUpgradeLevel[(int) ((GameConstants.PLAYER_STRENGTH_VALUE / 10)) + 1]);
-			GameConstants.PLAYER_STRENGTH_VALUE+=10;
+			GameConstants.PLAYER_STRENGTH_VALUE = Mathf.Min(90, GameConstants.PLAYER_STRENGTH_VALUE + 10);
 			
 			if(GameConstants.PLAYER_STRENGTH_VALUE >= 90){
 				Destroy(buyStrengthLabel.gameObject.transform.parent.gameObject);

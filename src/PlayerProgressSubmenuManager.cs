@@ -41,5 +41,7 @@ public class PlayerProgressSubmenuManager : MonoBehaviour
 	//call it on player achievement icon button clicked
 	public void PlayerchievementsButtonClicked()
 	{
+		Instantiate (PrefabsContainer.instance.PlayerAchievementsMenu);
+		Destroy (transform.root.gameObject);
 	}
 }

@@ -34,8 +34,10 @@ public class playerStatus : MonoBehaviour
 		if (GameConstants.playerLife <= 0)
 			return;
 		GameConstants.playerLife = Mathf.Max(0, GameConstants.playerLife - damage);
-		if (GameConstants.playerLife <= 0)
+		// Less than half a point shows as an empty bar, and is a knockout.
+		if (GameConstants.playerLife < 0.5f)
 		{
+			GameConstants.playerLife = 0;
 			GetComponent<playerAnimation>().Dead();
 			GetComponent<playerMovement>().Dead();
 			LevelManager.instance.knockOut(GameConstants.Winner.AI);

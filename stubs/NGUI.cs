@@ -1,5 +1,6 @@
 // Stand-in for NGUI: widgets keep the values the scripts set, tweens and the typewriter do nothing
-// visible, and localization shows each key itself, as no language text is loaded.
+// visible, and localization shows each key itself, as no language text is loaded; the selected
+// language is kept in PlayerPrefs.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -83,11 +84,19 @@ public class UILocalize : MonoBehaviour
 
 public static class Localization
 {
-	public static string language = "English";
+	static string selected;
+
+	// The selected language is kept in PlayerPrefs and read back on first use.
+	public static string language
+	{
+		get { return selected ?? (selected = PlayerPrefs.GetString("Language", "English")); }
+		set { LoadAndSelect(value); }
+	}
 
 	public static void LoadAndSelect(string value)
 	{
-		language = value;
+		selected = value;
+		PlayerPrefs.SetString("Language", value);
 		foreach (UILocalize item in Object.FindObjectsOfType<UILocalize>()) item.SendMessage("OnLocalize");
 	}
 

@@ -1,4 +1,4 @@
-// Ads and outside links (issue 3): the plist, the ad per screen, rewarded videos, the network
+// Ads and outside links: the plist, the ad per screen, rewarded videos, the network
 // listeners and the links, observed through what the stand-in networks print.
 using System;
 using System.Collections.Generic;
@@ -184,7 +184,7 @@ public class AdTests
 
 	// ---- helpers ----
 
-	static string Capture(Action action)
+	internal static string Capture(Action action)
 	{
 		StringWriter w = new StringWriter();
 		Console.SetOut(w);

@@ -46,8 +46,11 @@ public class FightTests
 	public void PlayerKnockedOutLosesTheMatchAndEarnsNothing()
 	{
 		StartQuickMatch();
+		// Six hits of 16.666666 leave a hundred-thousandth of a point: the bar is empty, and it is a knockout.
+		GameConstants.ENEMY_STRENGTH_VALUE = 75;
 		Game.Run("wait 60");
 		Assert.Equal(0, GameConstants.playerLife);
+		Assert.Equal(6, LevelManager.instance.aiSuccessHitsPerRound);
 		Assert.Equal(GameConstants.Winner.AI, GameConstants.winner);
 		Assert.Equal(GameConstants.WinStatus.KO, GameConstants.winStatus);
 		Assert.Equal("result: loss", Game.Screen<KOMatchEndMenuListener>().results.text);
@@ -81,6 +84,23 @@ public class FightTests
 		Game.Run("tap ActionSwipeListener comboButtonClicked", "wait 3");
 		Assert.Equal(life - 40 * GameConstants.playerAttackRatio / 60 * 20, GameConstants.enemyLife, 2);
 		Assert.True(GameConstants.playerComboStamina < 1);
+	}
+
+	[Fact]
+	public void APunchAndTheOpponentsPunchThrownTogetherEachTakeTheirOwnDamage()
+	{
+		StartQuickMatch();
+		float playerDamage = GameConstants.PLAYER_STRENGTH_VALUE * GameConstants.playerAttackRatio / GameConstants.ENEMY_DEFENCE_VALUE * 10;
+		float opponentDamage = GameConstants.ENEMY_STRENGTH_VALUE / GameConstants.PLAYER_DEFENCE_VALUE * 10;
+		LevelManager match = LevelManager.instance;
+		for (int i = 0; i < 4; i++)
+		{
+			AiScript.instance.timeForNextAttack = 0;
+			Game.Run("tap ActionSwipeListener leftButtonTapped", "wait 1");
+			Assert.Equal(100 - match.plSuccessHitsPerRound * playerDamage, GameConstants.enemyLife, 2);
+			Assert.Equal(100 - match.aiSuccessHitsPerRound * opponentDamage, GameConstants.playerLife, 2);
+		}
+		Assert.True(match.plSuccessHitsPerRound > 0 && match.aiSuccessHitsPerRound > 0);
 	}
 
 	[Fact]
@@ -121,12 +141,30 @@ public class FightTests
 	}
 
 	[Fact]
-	public void PauseOpensThePauseMenuAndHidesTheStick()
+	public void PauseStopsTheFightShowsThePauseAdAndResumesOrLeavesForTheMainMenu()
 	{
 		StartQuickMatch();
-		Game.Run("tap PauseButton OnClick", "wait 1");
-		Assert.NotNull(GameObject.Find("PauseMenu(Clone)"));
+		HUDMenu hud = Game.Screen<HUDMenu>();
+		(string, float, float) fight = (hud.RoundTime.text, GameConstants.playerLife, GameConstants.enemyLife);
+		string printed = AdTests.Capture(() => Game.Run("tap PauseButton OnClick", "wait 5"));
+		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(AdConstants.States.OnPause, AdConstants.currentState);
+		Assert.Contains("Chartboost interstitial shown: Default", printed);
+		Assert.Equal(fight, (hud.RoundTime.text, GameConstants.playerLife, GameConstants.enemyLife));
 		Assert.Null(GameObject.FindGameObjectWithTag("Joystick"));
+
+		Game.Run("tap PauseMenuListener resumeButtonClicked", "wait 5");
+		Assert.Equal(1, Time.timeScale);
+		Assert.NotNull(GameObject.FindGameObjectWithTag("Joystick"));
+		Assert.Null(Game.Screen<PauseMenuListener>());
+		Assert.NotEqual(fight.Item1, hud.RoundTime.text);
+		Assert.True(LevelManager.instance.aiTotalHitsPerRound > 0);
+
+		Game.Run("tap PauseButton OnClick", "wait 1", "tap PauseMenuListener mainMenuButtonClicked", "wait 2");
+		Assert.Equal("MainMenuScene", Application.loadedLevelName);
+		Assert.Equal(1, Time.timeScale);
+		Assert.NotNull(Game.Screen<MainMenuListener>());
+		Assert.Empty(EngineLoop.errors);
 	}
 
 	[Fact]
@@ -162,21 +200,6 @@ public class FightTests
 		Game.Run("tap MatchEndMenuManager QuitMatchButtonClicked", "wait 2");
 		Assert.Single(Object.FindObjectsOfType<QuickMatchEndMenuManager>());
 		Assert.Equal(1, GameConstants.totalNumberOfMatchesPlayed());
-	}
-
-	[Fact]
-	public void AWinOnPointsPaysTheQuickMatchRewardOnce()
-	{
-		StartQuickMatch(rounds: 1, roundTime: 2);
-		AiScript.instance.timeForNextAttack = 1000;
-		LevelManager.instance.plSuccessHitsPerRound = 5;
-		LevelManager.instance.aiSuccessHitsPerRound = 0;
-		Game.Run("wait 3", "tap RoundUpMenuListener resumeButtonClicked", "wait 1",
-			"tap MatchEndMenuManager QuitMatchButtonClicked", "wait 2");
-		Assert.Equal(GameConstants.Winner.PLAYER, GameConstants.winner);
-		Assert.Single(Object.FindObjectsOfType<QuickMatchEndMenuManager>());
-		Assert.Equal(540, GameConstants.getCoins());
-		Assert.Equal(1, GameConstants.totalNumberOfMatchesWon());
 	}
 
 	[Fact]

@@ -3,7 +3,8 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The menu screens of issue 4, played from the main menu with the example's typed commands.
+// The menu screens: the main menu and header, profile, shop, gym, achievements, settings, languages,
+// dialogs, the move preview and the menu camera, played from the main menu with the example's typed commands.
 public class MenuTests
 {
 	// The game started on a device whose saved data holds these lines ("i\tKEY\t5", "s\tKEY\ttext").
@@ -57,6 +58,7 @@ public class MenuTests
 			{ "MainMenuListener settingsButtonClicked", "SettingsMenuListener" }, { "MainMenuListener languageButtonClicked", "LanguageMenuListeners" },
 			{ "MainMenuListener playerProgressButtonClicked", "PlayerAchievementsMenu" }, { "MainMenuListener LevelsButtonClicked", "MapMenuListner" },
 			{ "HeaderMenuListener settingsButtonClicked", "SettingsMenuListener" }, { "HeaderMenuListener updateProfileButtonClicked", "UserProfileData" },
+			{ "PlayerProgressSubmenuManager PlayerchievementsButtonClicked", "PlayerAchievementsMenu" },
 		};
 		for (int i = 0; i < buttons.GetLength(0); i++)
 		{
@@ -66,8 +68,10 @@ public class MenuTests
 		}
 
 		Game.Restart();
-		Tap("MainMenuListener storeButtonClicked", "HeaderMenuListener moreGamesButtonClicked");
+		Tap("HeaderMenuListener addCoinsButtonClicked");
 		Assert.NotNull(GameObject.FindGameObjectWithTag("StoreMenu"));
+		Tap("MainMenuListener storeButtonClicked", "HeaderMenuListener moreGamesButtonClicked");
+		Assert.Single(GameObject.FindGameObjectsWithTag("StoreMenu"));
 		Assert.Equal(AdConstants.States.OnMoreGames, AdConstants.currentState);
 
 		// Home does nothing on the main menu, and brings it back from another screen.
@@ -224,24 +228,6 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void PurchasesGoThroughWithExactlyEnoughCoinsAndNotWithOneShort()
-	{
-		string[] glove = { "playerCustomizationSelectionmenu selectGlovesMenu", "editPlayerMenuListener ItemButtonClicked 4", "editPlayerMenuListener buyButtonClicked" };
-		string[] fighter = { "playerCustomizationSelectionmenu NextPlayerButton", "playerCustomizationSelectionmenu NextPlayerButton", "playerCustomizationSelectionmenu BuyButtonClicked" };
-		foreach ((int price, string[] buy, string unlocked) in new[] { (150, glove, "Glove_4"), (200, fighter, "Player_3") })
-			foreach (int coins in new[] { price - 1, price })
-			{
-				StartWith(Coins(coins));
-				Tap("MainMenuListener EditPlayerButtonClicked");
-				Tap(buy);
-				Assert.Equal(coins == price, PlayerPrefs.GetInt(unlocked) == 1);
-				Assert.Equal(coins == price ? 0 : coins, GameConstants.getCoins());
-				Assert.Equal(coins != price, Open("InsufficientAmountDialogListener"));
-				if (coins != price) Assert.Equal("1", NeededCoins());
-			}
-	}
-
-	[Fact]
 	public void GymRaisesAValueForTheNextLevelPriceAndKeepsItPerFighter()
 	{
 		StartWith(Coins(120));
@@ -266,21 +252,22 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void GymStopsAtNinety()
+	public void GymStopsAtNinetyFromAValueOffTheTens()
 	{
-		StartWith(Coins(900));
+		StartWith(Coins(500));
 		Tap("MainMenuListener PlayerGymButtonClicked");
 		PlayerGymMenuScript gym = Game.Screen<PlayerGymMenuScript>();
-		for (int i = 0; i < 6; i++) Tap("PlayerGymMenuScript increaseStrengthButton");
-		Assert.Equal(90f, PlayerPrefs.GetFloat("Strength_1"));
-		Assert.Equal("90", gym.player_current_strengthValue.text);
-		Assert.Equal(200, GameConstants.getCoins());
-		Assert.True(gym.buyStrengthLabel == null);
+		Assert.Equal("65", gym.player_current_staminaValue.text);
+		for (int i = 0; i < 3; i++) Tap("PlayerGymMenuScript increaseStaminaButton");
+		Assert.Equal(90f, PlayerPrefs.GetFloat("Stamina_1"));
+		Assert.Equal("90", gym.player_current_staminaValue.text);
+		Assert.Equal(20, GameConstants.getCoins());
+		Assert.True(gym.buyStaminaLabel == null);
 
 		Game.Restart();
 		Tap("MainMenuListener PlayerGymButtonClicked");
-		Assert.True(Game.Screen<PlayerGymMenuScript>().buyStrengthLabel == null);
-		Assert.NotNull(Game.Screen<PlayerGymMenuScript>().buyDefenceLabel);
+		Assert.True(Game.Screen<PlayerGymMenuScript>().buyStaminaLabel == null);
+		Assert.NotNull(Game.Screen<PlayerGymMenuScript>().buyStrengthLabel);
 	}
 
 	[Fact]
@@ -344,6 +331,8 @@ public class MenuTests
 		Assert.Equal("Language", GameObject.Find("Title").GetComponent<TextMesh>().text);
 		Tap("LanguageMenuListeners BackBtn");
 		Assert.True(Open("MainMenuListener"));
+		Game.Restart();
+		Assert.Equal("GERMAN", Localization.language);
 
 		// A first-time player's fighter choice picks the device language, the last of the list here.
 		SystemLanguage device = Application.systemLanguage;

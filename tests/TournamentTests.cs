@@ -166,44 +166,64 @@ public class TournamentTests
 		return new tournamentTeam { name = name, pointss = points };
 	}
 
-	// The group a draw would make: the player's own team, the opponent and two others.
-	static void DrawGroup()
-	{
-		GameConstants.wcPlayingTeams.Clear();
-		GameConstants.wcPlayingTeams.AddRange(new[] { Team("USA"), Team("Germany"), Team("Japan"), Team("Cuba") });
-		GameConstants.tournamentOppenentTeam = "Germany";
-		ControllerScript.team2 = 8;
-		GameConstants.mode = GameConstants.GameMode.WORLDCUP;
-	}
-
 	static tournamentTeam Row(string name)
 	{
 		return GameConstants.wcPlayingTeams.Cast<tournamentTeam>().Single(t => t.name == name);
 	}
 
-	[Fact]
-	public void WorldCupIsUnlockedForItsFeeAndAWonGroupMatchIsScoredSavedAndRestored()
+	static (int, int, int, int) Line(tournamentTeam t)
 	{
-		StartWith(("COINS_KEY", 500));
+		return (t.pointss, t.win, t.draw, t.lose);
+	}
+
+	// The group stage's rows as shown: name, points, won, drawn, lost.
+	static string[] Table(wcGroupStageMenu group)
+	{
+		return Enumerable.Range(0, 4).Select(i => string.Join(" ", group.teamNameLabels[i].text, group.pointsLabels[i].text, group.winLabels[i].text,
+			group.drawLabels[i].text, group.loseLabels[i].text)).ToArray();
+	}
+
+	static void OpenWorldCup()
+	{
 		Tap("MainMenuListener", "tournamentButtonClicked");
 		Tap("CareerMenuListener", "ChampionShipButtonClicked");
+	}
+
+	[Fact]
+	public void WorldCupIsUnlockedForItsFeeItsGroupIsDrawnAndAWonGroupMatchIsScoredSavedAndRestored()
+	{
+		StartWith(("COINS_KEY", 500));
+		OpenWorldCup();
 		Assert.Equal("150", Game.Screen<MatchFeeDialogListener>().descriptionLabel.text);
 		Tap("MatchFeeDialogListener", "okButtonClicked");
 		Assert.Equal(350, GameConstants.getCoins());
 		Assert.Equal(1, GameConstants.isWC_Unlocked());
 		Assert.Null(Game.Screen<CareerMenuListener>());
 
-		DrawGroup();
-		ControllerScript.LoadGamePlayScene();
+		wcGroupStageMenu group = Game.Screen<wcGroupStageMenu>();
+		string[] drawn = group.teamNameLabels.Select(l => l.text).ToArray();
+		Assert.Equal("USA", drawn[0]);
+		Assert.Equal(4, drawn.Distinct().Count());
+		Assert.All(drawn, name => Assert.Contains(name, ControllerScript.getArrayOfTeams()));
+		Assert.Equal(drawn, GameConstants.wcPlayingTeams.Cast<tournamentTeam>().Select(t => t.name));
+		Assert.Equal(drawn[1], group.nextOpponentLabel.text);
+		Tap("wcGroupStageMenu", "playButtonClicked");
+		Assert.Equal(drawn[1], Game.Screen<VersusMenuListener>().team2Name.text);
+		Assert.Null(Game.Screen<wcGroupStageMenu>());
+
+		Game.Run("tap VersusMenuListener startMatchButtonClicked");
 		KnockOutOpponent();
 		LeaveKnockoutSummary();
-		wcEndMatchSummary summary = Game.Screen<wcEndMatchSummary>();
-		Assert.Equal("20", summary.coinsEarn.text);
+		Assert.Equal("20", Game.Screen<wcEndMatchSummary>().coinsEarn.text);
 		Assert.Equal(370, GameConstants.getCoins());
 		Assert.Equal(1, GameConstants.wcMatchNumber);
 		Game.Run("tap wcEndMatchSummary nextMatchButtonClicked", "wait 3");
-		Assert.Equal(2, Row("USA").pointss);
-		Assert.Equal(0, Row("Germany").pointss);
+
+		OpenWorldCup();
+		string[] table = Table(Game.Screen<wcGroupStageMenu>());
+		Assert.Equal(new[] { "USA 2 1 0 0", drawn[1] + " 0 0 0 1" }, table.Take(2));
+		Assert.Equal(2, Row(drawn[2]).pointss + Row(drawn[3]).pointss);
+		Assert.Equal(drawn[2], Game.Screen<wcGroupStageMenu>().nextOpponentLabel.text);
 
 		RestartTheProgram();
 		Assert.Empty(GameConstants.wcPlayingTeams);
@@ -211,10 +231,10 @@ public class TournamentTests
 		CareerMenuListener career = Game.Screen<CareerMenuListener>();
 		Assert.Equal("1/5", career.wcTotalMatchesPlayedLabel.text);
 		Assert.True(career.WcProgressWidget.activeSelf);
-		Assert.Equal(new[] { "USA", "Germany", "Japan", "Cuba" }, GameConstants.wcPlayingTeams.Cast<tournamentTeam>().Select(t => t.name));
-		Assert.Equal((2, 1, 0, 0), (Row("USA").pointss, Row("USA").win, Row("USA").draw, Row("USA").lose));
-		Assert.Equal((0, 0, 0, 1), (Row("Germany").pointss, Row("Germany").win, Row("Germany").draw, Row("Germany").lose));
-		Assert.Equal(2, Row("Japan").pointss + Row("Cuba").pointss);
+		Tap("CareerMenuListener", "ChampionShipButtonClicked");
+		Assert.Equal(table, Table(Game.Screen<wcGroupStageMenu>()));
+		Tap("wcGroupStageMenu", "backButtonClicked");
+		Assert.NotNull(Game.Screen<MainMenuListener>());
 		Assert.Empty(EngineLoop.errors);
 	}
 
@@ -358,33 +378,37 @@ public class TournamentTests
 		Game.Run("wait 1");
 	}
 
-	static (int, int, int, int) Line(string name)
-	{
-		tournamentTeam t = Row(name);
-		return (t.pointss, t.win, t.draw, t.lose);
-	}
-
 	[Fact]
-	public void WorldCupGroupMatchesScoreTwoPointsForAWinOneEachForADrawAndNoneForALoss()
+	public void WorldCupGroupMatchesScoreTwoPointsForAWinOneEachForADrawAndNoneForALossThenThePlayButtonGoes()
 	{
-		Game.Start();
-		DrawGroup();
+		StartWith(("WorldCupUnlock", 1));
 		int[] coins = new int[3];
 		GameConstants.Winner[] results = { GameConstants.Winner.PLAYER, GameConstants.Winner.AI, GameConstants.Winner.DRAW };
-		(int, int, int, int)[] usa = { (2, 1, 0, 0), (2, 1, 0, 1), (3, 1, 1, 1) };
-		(int, int, int, int)[] germany = { (0, 0, 0, 1), (2, 1, 0, 1), (3, 1, 1, 1) };
+		(int, int, int, int)[] player = { (2, 1, 0, 0), (2, 1, 0, 1), (3, 1, 1, 1) };
+		(int, int, int, int)[] opponentGains = { (0, 0, 0, 1), (2, 1, 0, 0), (1, 0, 1, 0) };
 		for (int i = 0; i < 3; i++)
 		{
-			int before = GameConstants.getCoins();
+			OpenWorldCup();
+			tournamentTeam opponent = (tournamentTeam)GameConstants.wcPlayingTeams[i + 1];
+			(int p, int w, int d, int l) before = Line(opponent);
+			Tap("wcGroupStageMenu", "playButtonClicked");
+			Assert.Equal(opponent.name, GameConstants.tournamentOppenentTeam);
+			Assert.Equal(opponent.name, ControllerScript.getTeamNameInt(ControllerScript.team2));
+			int coinsBefore = GameConstants.getCoins();
 			EndWorldCupMatch(results[i]);
-			coins[i] = GameConstants.getCoins() - before;
+			coins[i] = GameConstants.getCoins() - coinsBefore;
 			Assert.Equal(i + 1, GameConstants.wcMatchNumber);
 			Game.Run("tap wcEndMatchSummary nextMatchButtonClicked", "wait 3");
-			Assert.Equal(usa[i], Line("USA"));
-			Assert.Equal(germany[i], Line("Germany"));
-			Assert.Equal(2 * (i + 1), Row("Japan").pointss + Row("Cuba").pointss);
+			Assert.Equal(player[i], Line((tournamentTeam)GameConstants.wcPlayingTeams[0]));
+			Assert.Equal(opponentGains[i], (opponent.pointss - before.p, opponent.win - before.w, opponent.draw - before.d, opponent.lose - before.l));
+			Assert.Equal(4 * (i + 1), GameConstants.wcPlayingTeams.Cast<tournamentTeam>().Sum(t => t.pointss));
 		}
 		Assert.Equal(new[] { 20, 0, 40 }, coins);
+
+		OpenWorldCup();
+		wcGroupStageMenu group = Game.Screen<wcGroupStageMenu>();
+		Assert.False(group.playButton.activeSelf);
+		Assert.Equal("USA 3 1 1 1", Table(group)[0]);
 		Assert.Empty(EngineLoop.errors);
 	}
 
@@ -392,7 +416,7 @@ public class TournamentTests
 	public void ASavedWorldCupFinalIsRestoredAndWinningItPaysTheCupPrize()
 	{
 		StartWith(("WorldCupUnlock", 1));
-		DrawGroup();
+		OpenWorldCup();
 		Row("USA").pointss = 5;
 		Row("USA").win = 2;
 		Row("USA").draw = 1;
@@ -405,7 +429,7 @@ public class TournamentTests
 		RestartTheProgram();
 		Tap("MainMenuListener", "tournamentButtonClicked");
 		Assert.Equal("5/5", Game.Screen<CareerMenuListener>().wcTotalMatchesPlayedLabel.text);
-		Assert.Equal((5, 2, 1, 0), Line("USA"));
+		Assert.Equal((5, 2, 1, 0), Line(Row("USA")));
 		Assert.Equal(new[] { "USA", "Japan", "Germany", "Mexico" }, GameConstants.wcSFTeams.Cast<tournamentTeam>().Select(t => t.name));
 		Assert.Equal(new[] { "USA", "Germany" }, GameConstants.wcFinalTeams.Cast<tournamentTeam>().Select(t => t.name));
 		Tap("CareerMenuListener", "ChampionShipButtonClicked");
