@@ -25,6 +25,7 @@ public static class Commands
 			case "axis": Input.SetAxis(rest.Substring(0, rest.LastIndexOf(' ')), Number(rest.Substring(rest.LastIndexOf(' ') + 1))); break;
 			case "gui": GUI.Click(rest); break;
 			case "level": LevelsMap.TapLevel(int.Parse(words[1])); break;
+			case "scene": if (int.TryParse(rest, out int index)) Application.LoadLevel(index); else Application.LoadLevel(rest); break;
 			case "quit": Application.Quit(); break;
 			default: Console.WriteLine("unknown command: " + words[0]); break;
 		}
@@ -90,7 +91,8 @@ public static class Commands
 		else Console.WriteLine("nothing to type into: " + target);
 	}
 
-	// Every live screen: each active script's labels, sprites, sliders and toggles by field name.
+	// Every live screen: each active script's labels, sprites, sliders and toggles by field name, and
+	// each object's animation.
 	public static string Screens()
 	{
 		StringBuilder b = new StringBuilder();
@@ -124,6 +126,11 @@ public static class Commands
 					}
 					if (values.Count > 0) screen.Append("  ").Append(script.GetType().Name).Append(": ").Append(string.Join(", ", values)).Append('\n');
 				}
+				// The object's animation: the state its animator plays and the bools set, or the clip it plays.
+				Animator animator = go.GetComponent<Animator>();
+				if (animator != null) screen.Append("  ").Append(go.name).Append(": animator=").Append(animator.Shown()).Append('\n');
+				Animation animation = go.GetComponent<Animation>();
+				if (animation != null && !string.IsNullOrEmpty(animation.playing)) screen.Append("  ").Append(go.name).Append(": animation=").Append(animation.playing).Append('\n');
 			}
 			if (screen.Length > 0) b.Append("[").Append(root.name).Append("]\n").Append(screen);
 		}

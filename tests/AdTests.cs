@@ -32,7 +32,14 @@ public class AdTests
 	[Fact]
 	public void StartUpFallsBackToTheShippedPlistWhenTheServerDoesNotAnswer()
 	{
-		WithConfigUrl("http://127.0.0.1:" + FreePort() + "/AdData.xml", () => Game.Start());
+		// A server that takes the connection and never answers: the loader's own wait decides, while
+		// frames go on.
+		TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+		server.Start();
+		System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+		try { WithConfigUrl("http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/AdData.xml", () => Game.Start()); }
+		finally { server.Stop(); }
+		Assert.True(clock.Elapsed.TotalSeconds < 5, clock.Elapsed.ToString());
 		Assert.Equal("MainMenuScene", Application.loadedLevelName);
 		Assert.NotNull(GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>());
 		Assert.Equal(new[] { DeveloperLink }, Shown(Capture(() => Game.Run("tap MainMenuListener moreGamesButtonClicked"))));
@@ -278,6 +285,8 @@ public class AdTests
 		});
 		try
 		{
+			// The server answers once before the game starts, so it is up and quick to answer.
+			using (System.Net.Http.HttpClient client = new System.Net.Http.HttpClient()) client.GetStringAsync(url).Wait();
 			string output = null;
 			WithConfigUrl(url + "AdData.xml", () => output = Capture(() => Game.Start()));
 			return output;

@@ -408,24 +408,20 @@ public class MenuTests
 	public void MovePreviewPlaysMovePairsAndInputDrivesTheDebugTools()
 	{
 		Game.Start();
-		Application.LoadLevel("MovesPreview");
-		Game.Run("wait 1", "gui Punch 1", "wait 0.2");
-		Animation fighter = GameObject.Find("Fighter").GetComponent<Animation>();
-		Animation partner = GameObject.Find("Sparring Partner").GetComponent<Animation>();
-		Assert.Equal("Punch1", fighter.playing);
+		Game.Run("scene MovesPreview", "wait 1", "gui Punch 1", "wait 0.2");
+		Assert.Contains("  Fighter: animation=Punch1\n", Commands.Screens());
 		Game.Run("wait 0.5");
-		Assert.Equal("GetHit1", partner.playing);
+		Assert.Contains("  Sparring Partner: animation=GetHit1\n", Commands.Screens());
 		Game.Run("wait 1.5");
-		Assert.Equal("Idle1", fighter.playing);
-		Assert.Equal("Idle2", partner.playing);
+		Assert.Contains("  Fighter: animation=Idle1\n  Sparring Partner: animation=Idle2\n", Commands.Screens());
 		Game.Run("gui Submission", "wait 0.1");
 		Assert.Equal("CameraSubmission1", GameObject.Find("CameraRotate").GetComponent<Animation>().playing);
 
 		Game.Run("axis Horizontal 1", "key Fire1", "wait 0.04");
 		Animator controlled = GameObject.Find("ControlledFighter").GetComponent<Animator>();
 		Assert.Equal(1f, controlled.GetFloat("Direction"));
-		Assert.True(controlled.GetBool("Punching"));
-		Assert.True(GameObject.Find("ControlledFighter1").GetComponent<Animator>().GetBool("Punching"));
+		Assert.Contains("  ControlledFighter: animator=Punching (Punching)\n", Commands.Screens());
+		Assert.Contains("  ControlledFighter1: animator=Punching (Punching)\n", Commands.Screens());
 		Game.Run("wait 0.04");
 		Assert.False(controlled.GetBool("Punching"));
 

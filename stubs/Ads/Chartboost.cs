@@ -1,4 +1,5 @@
-// Stand-in for the Chartboost SDK: a network that fills every request, prints what it shows and completes a shown video.
+// Stand-in for the Chartboost SDK: a network that fills every request and prints what it shows; the game
+// listens to none of its callbacks.
 using System.Collections.Generic;
 using UnityEngine;
 

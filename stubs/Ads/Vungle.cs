@@ -10,9 +10,6 @@ public class AdFinishedEventArgs : EventArgs
 
 public static class Vungle
 {
-	// When set, the viewer skips every video, so the finished event reports an incomplete view.
-	public static bool playerSkips;
-
 	static readonly HashSet<string> available = new HashSet<string>();
 
 	public static event Action<string> onAdStartedEvent;
@@ -52,7 +49,7 @@ public static class Vungle
 		return available.Contains(placementId);
 	}
 
-	// The video plays to its end (or is skipped) before playAd returns; an ad plays once.
+	// The video plays to its end before playAd returns; an ad plays once.
 	public static void playAd(string placementId)
 	{
 		if (!available.Remove(placementId)) {
@@ -62,9 +59,7 @@ public static class Vungle
 		Debug.Log("Vungle video shown: " + placementId);
 		if (onAdStartedEvent != null)
 			onAdStartedEvent(placementId);
-		if (playerSkips)
-			Debug.Log("Vungle video skipped: " + placementId);
 		if (onAdFinishedEvent != null)
-			onAdFinishedEvent(placementId, new AdFinishedEventArgs { IsCompletedView = !playerSkips });
+			onAdFinishedEvent(placementId, new AdFinishedEventArgs { IsCompletedView = true });
 	}
 }

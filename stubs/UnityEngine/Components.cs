@@ -81,6 +81,14 @@ namespace UnityEngine
 		public void SetLayerWeight(int layerIndex, float weight) { }
 		public void Rebind() { }
 
+		// For the example's show: the state played, then the bools set.
+		public string Shown()
+		{
+			List<string> set = new List<string>();
+			foreach (KeyValuePair<string, bool> b in bools) if (b.Value) set.Add(b.Key);
+			return (current ?? GetState("idle")).name + (set.Count > 0 ? " (" + string.Join(" ", set) + ")" : string.Empty);
+		}
+
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
 			State s = current ?? GetState("idle");

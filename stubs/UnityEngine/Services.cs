@@ -242,7 +242,8 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	// Fetches http(s) with HttpClient or reads file://; a coroutine yielding it waits for the answer.
+	// Fetches http(s) with HttpClient or reads file://; a coroutine yielding it waits for the answer
+	// while frames go on.
 	public class WWW
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
@@ -265,6 +266,9 @@ namespace UnityEngine
 				finished = true;
 			}
 		}
+
+		// Whether the answer has come, waiting for it at most the time given.
+		internal bool Wait(float seconds) { return finished || ((IAsyncResult)request).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(seconds)); }
 
 		internal bool Finish()
 		{
