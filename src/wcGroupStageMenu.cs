@@ -38,7 +38,6 @@ public class wcGroupStageMenu : MonoBehaviour {
 		if(GameConstants.wcMatchNumber < GameConstants.wcTotalMatches) {
 			nextOpponentLabel.text = nextOpponent().name;
 		} else {
-			nextOpponentLabel.text = string.Empty;
 			playButton.SetActive(false);
 		}
 	}

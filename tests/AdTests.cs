@@ -25,7 +25,7 @@ public class AdTests
 			"OnBecomeActive", "Chartboost", "5"), "OnBecomeActive", "UnityAds", "2"));
 		Assert.Equal("MainMenuScene", Application.loadedLevelName);
 		Assert.Equal(new[] { "Unity Ads video shown:", "AdMob banner shown (Top):" }, Shown(start));
-		Assert.Equal(new[] { "OpenURL: https://example.test/dev" }, Shown(Capture(() => Game.Run("tap MainMenuListener moreGamesButtonClicked"))));
+		Assert.Equal(new[] { "OpenURL: https://example.test/dev" }, Shown(Game.Capture(() => Game.Run("tap MainMenuListener moreGamesButtonClicked"))));
 		Assert.Empty(EngineLoop.errors);
 	}
 
@@ -42,15 +42,15 @@ public class AdTests
 		Assert.True(clock.Elapsed.TotalSeconds < 5, clock.Elapsed.ToString());
 		Assert.Equal("MainMenuScene", Application.loadedLevelName);
 		Assert.NotNull(GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>());
-		Assert.Equal(new[] { DeveloperLink }, Shown(Capture(() => Game.Run("tap MainMenuListener moreGamesButtonClicked"))));
+		Assert.Equal(new[] { DeveloperLink }, Shown(Game.Capture(() => Game.Run("tap MainMenuListener moreGamesButtonClicked"))));
 	}
 
 	[Fact]
 	public void EachScreenStateShowsTheFirstReadyNetworkOfItsPriorities()
 	{
 		// At the first start only Chartboost has an ad ready before AdMob (priority 1) has loaded.
-		Assert.Equal(new[] { "Chartboost interstitial shown: Default", "AdMob banner shown (Top):" }, Shown(Capture(() => Game.Start())));
-		string back = Capture(() => Game.Run("tap MainMenuListener LevelsButtonClicked", "wait 1", "tap MapMenuListner Back", "wait 1"));
+		Assert.Equal(new[] { "Chartboost interstitial shown: Default", "AdMob banner shown (Top):" }, Shown(Game.Capture(() => Game.Start())));
+		string back = Game.Capture(() => Game.Run("tap MainMenuListener LevelsButtonClicked", "wait 1", "tap MapMenuListner Back", "wait 1"));
 		Assert.Equal(new[] { "AdMob banner shown (Top):", "Audience Network interstitial shown:" }, Shown(back));
 		Assert.Equal(new[] { "AdMob banner hidden:", "Vungle video shown:" }, Shown(ChangeState(States.OnPlaying)));
 		Assert.Equal(new[] { "AdMob banner shown (Top):", "Chartboost interstitial shown: Default" }, Shown(ChangeState(States.OnPause)));
@@ -79,8 +79,8 @@ public class AdTests
 	{
 		Game.Start();
 		AdConstants.disableAds();
-		string output = Capture(() => Game.Run("tap MainMenuListener LevelsButtonClicked", "wait 1", "tap MapMenuListner Back", "wait 1"))
-			+ ChangeState(States.OnGameOver) + Capture(() => Game.Run("tap MainMenuListener moreGamesButtonClicked"));
+		string output = Game.Capture(() => Game.Run("tap MainMenuListener LevelsButtonClicked", "wait 1", "tap MapMenuListner Back", "wait 1"))
+			+ ChangeState(States.OnGameOver) + Game.Capture(() => Game.Run("tap MainMenuListener moreGamesButtonClicked"));
 		Assert.Equal(new[] { DeveloperLink }, Shown(output));
 	}
 
@@ -88,7 +88,7 @@ public class AdTests
 	public void WatchingAVideoFromTheInsufficientCoinsDialogPaysTenPerView()
 	{
 		Game.Start();
-		string output = Capture(() =>
+		string output = Game.Capture(() =>
 		{
 			OpenInsufficientCoinsDialog();
 			Game.Run(WatchVideo, "wait 1");
@@ -108,11 +108,11 @@ public class AdTests
 		// A second tap in the same frame comes before AdColony has loaded its next ad.
 		Game.Start();
 		AdConstants.rewardVideoPref = "1";
-		string one = Capture(() => { OpenInsufficientCoinsDialog(); Game.Run(WatchVideo, WatchVideo, "wait 1"); });
+		string one = Game.Capture(() => { OpenInsufficientCoinsDialog(); Game.Run(WatchVideo, WatchVideo, "wait 1"); });
 		Assert.Equal(new[] { "AdColony video shown:" }, Shown(one));
 		Assert.Equal(20, AdConstants.testCoins);
 		AdConstants.rewardVideoPref = "1+2+3";
-		string three = Capture(() => { OpenInsufficientCoinsDialog(); Game.Run(WatchVideo, WatchVideo, "wait 1"); });
+		string three = Game.Capture(() => { OpenInsufficientCoinsDialog(); Game.Run(WatchVideo, WatchVideo, "wait 1"); });
 		Assert.Equal(new[] { "AdColony video shown:", "Unity Ads video shown:" }, Shown(three));
 		Assert.Equal(40, AdConstants.testCoins);
 	}
@@ -126,7 +126,7 @@ public class AdTests
 		OpenInsufficientCoinsDialog();
 		Advertisement.playerSkips = true;
 		string output;
-		try { output = Capture(() => Game.Run(WatchVideo, WatchVideo, "wait 1")); }
+		try { output = Game.Capture(() => Game.Run(WatchVideo, WatchVideo, "wait 1")); }
 		finally { Advertisement.playerSkips = false; }
 		Assert.Contains("Unity Ads video skipped:", Lines(output));
 		Assert.Equal(20, AdConstants.testCoins);
@@ -159,7 +159,7 @@ public class AdTests
 			"Audience Network interstitial shown: FbStatic", "Audience Network interstitial shown: FbVideo", "AdColony video shown: ColonyReward",
 			"Unity Ads video shown: UnityZone", "Vungle video shown: VunglePlace", "AppLovin interstitial shown",
 			"Audience Network banner shown at y 100: FbBanner", "Audience Network banner removed: FbBanner" };
-		string twice = Capture(() => { Game.Run(round); Game.Run(round); });
+		string twice = Game.Capture(() => { Game.Run(round); Game.Run(round); });
 		// The AdColony listener asks for its interstitial zone after showing, so that zone plays next.
 		Assert.Equal(once.Concat(once.Select(l => l.Replace("ColonyReward", "ColonyZone"))), Shown(twice));
 		Assert.Empty(EngineLoop.errors);
@@ -169,7 +169,7 @@ public class AdTests
 	public void OutsideLinksAndLevelsMapAnalyticsReachTheStandIns()
 	{
 		Game.Start();
-		string output = Capture(() =>
+		string output = Game.Capture(() =>
 		{
 			Game.Run("tap MainMenuListener moreGamesButtonClicked");
 			AdConstants.moreGamesPreferenceItem = 2;
@@ -191,15 +191,6 @@ public class AdTests
 
 	// ---- helpers ----
 
-	internal static string Capture(Action action)
-	{
-		StringWriter w = new StringWriter();
-		Console.SetOut(w);
-		try { action(); }
-		finally { Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true }); }
-		return w.ToString();
-	}
-
 	static string[] Lines(string output)
 	{
 		return output.Split('\n').Select(l => l.Trim()).ToArray();
@@ -220,7 +211,7 @@ public class AdTests
 
 	static string ChangeState(States state)
 	{
-		return Capture(() =>
+		return Game.Capture(() =>
 		{
 			AdConstants.currentState = state;
 			GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>().ChangeState();
@@ -288,7 +279,7 @@ public class AdTests
 			// The server answers once before the game starts, so it is up and quick to answer.
 			using (System.Net.Http.HttpClient client = new System.Net.Http.HttpClient()) client.GetStringAsync(url).Wait();
 			string output = null;
-			WithConfigUrl(url + "AdData.xml", () => output = Capture(() => Game.Start()));
+			WithConfigUrl(url + "AdData.xml", () => output = Game.Capture(() => Game.Start()));
 			return output;
 		}
 		finally { server.Close(); }

@@ -146,7 +146,7 @@ public class FightTests
 		StartQuickMatch();
 		HUDMenu hud = Game.Screen<HUDMenu>();
 		(string, float, float) fight = (hud.RoundTime.text, GameConstants.playerLife, GameConstants.enemyLife);
-		string printed = AdTests.Capture(() => Game.Run("tap PauseButton OnClick", "wait 5"));
+		string printed = Game.Capture(() => Game.Run("tap PauseButton OnClick", "wait 5"));
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(AdConstants.States.OnPause, AdConstants.currentState);
 		Assert.Contains("Chartboost interstitial shown: Default", printed);

@@ -80,6 +80,17 @@ static class Game
 		foreach (string command in commands) Commands.Run(command);
 	}
 
+	// What the game prints while the action runs.
+	public static string Capture(Action action)
+	{
+		TextWriter console = Console.Out;
+		StringWriter printed = new StringWriter();
+		Console.SetOut(printed);
+		try { action(); }
+		finally { Console.SetOut(console); }
+		return printed.ToString();
+	}
+
 	public static T Screen<T>() where T : Component
 	{
 		return (T)Commands.Find(typeof(T).Name);

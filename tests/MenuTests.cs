@@ -4,7 +4,8 @@ using UnityEngine;
 using Xunit;
 
 // The menu screens: the main menu and header, profile, shop, gym, achievements, settings, languages,
-// dialogs, the move preview and the menu camera, played from the main menu with the example's typed commands.
+// dialogs, the move preview and the menu camera, played from the main menu with the example's typed
+// commands.
 public class MenuTests
 {
 	// The game started on a device whose saved data holds these lines ("i\tKEY\t5", "s\tKEY\ttext").
@@ -34,12 +35,7 @@ public class MenuTests
 	// What the game prints while it runs one command (an opened address, for instance).
 	static string Printed(string command)
 	{
-		TextWriter console = Console.Out;
-		StringWriter printed = new StringWriter();
-		Console.SetOut(printed);
-		try { Game.Run(command); }
-		finally { Console.SetOut(console); }
-		return printed.ToString().Trim();
+		return Game.Capture(() => Game.Run(command)).Trim();
 	}
 
 	[Fact]
