@@ -39,7 +39,7 @@ public class AdTests
 		System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
 		try { WithConfigUrl("http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/AdData.xml", () => Game.Start()); }
 		finally { server.Stop(); }
-		Assert.True(clock.Elapsed.TotalSeconds < 5, clock.Elapsed.ToString());
+		Assert.True(clock.Elapsed.TotalSeconds < 10, clock.Elapsed.ToString());
 		Assert.Equal("MainMenuScene", Application.loadedLevelName);
 		Assert.NotNull(GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>());
 		Assert.Equal(new[] { DeveloperLink }, Shown(Game.Capture(() => Game.Run("tap MainMenuListener moreGamesButtonClicked"))));

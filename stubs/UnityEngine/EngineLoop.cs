@@ -455,9 +455,9 @@ namespace UnityEngine
 		static bool Ready(Routine r)
 		{
 			if (r.waitFor is WaitForSeconds) return Time.time + 1e-4f >= r.resumeAt;
-			// Frames go on while a request is in flight; each gives it two milliseconds of real time, in
-			// which a server on this machine answers within the first frames.
-			if (r.waitFor is WWW www) return www.Wait(0.002f);
+			// Frames go on while a request is in flight; each gives it the frame's own time of real time,
+			// as on a device, so a server that never answers costs the loader's wait, not the timeout.
+			if (r.waitFor is WWW www) return www.Wait(Time.deltaTime);
 			return true;
 		}
 
