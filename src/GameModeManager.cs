@@ -32,14 +32,24 @@ public class GameModeManager
 	public static void tournamentRandomTeamSelection()
 	{
 		tornamentPlayingTeams.Clear();
+		tornamentPlayingTeams.AddRange(drawTeams(tournamentTotalMatches));
+	}
+
+	/// <summary>
+	/// Draws distinct teams at random from the game's teams, leaving out the player's own.
+	/// </summary>
+	public static List<string> drawTeams(int count)
+	{
 		List<string> teams = new List<string>(ControllerScript.getArrayOfTeams());
 		teams.Remove(ControllerScript.getTeamNameInt(GameConstants.mySelectedTeam));
-		while (tornamentPlayingTeams.Count < tournamentTotalMatches)
+		List<string> drawn = new List<string>();
+		while (drawn.Count < count)
 		{
 			int index = Random.Range(0, teams.Count);
-			tornamentPlayingTeams.Add(teams[index]);
+			drawn.Add(teams[index]);
 			teams.RemoveAt(index);
 		}
+		return drawn;
 	}
 
 	public static string tournamentMatchTitle(int matchNumber)

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -44,14 +43,9 @@ public class wcGroupStageMenu : MonoBehaviour {
 
 	//the player's team first, then three other teams at random
 	private void drawGroup() {
-		List<string> teams = new List<string>(ControllerScript.getArrayOfTeams());
-		string myTeam = ControllerScript.getTeamNameInt(GameConstants.mySelectedTeam);
-		teams.Remove(myTeam);
-		addTeam(myTeam);
-		while(GameConstants.wcPlayingTeams.Count < 4) {
-			int index = UnityEngine.Random.Range(0, teams.Count);
-			addTeam(teams[index]);
-			teams.RemoveAt(index);
+		addTeam(ControllerScript.getTeamNameInt(GameConstants.mySelectedTeam));
+		foreach(string team in GameModeManager.drawTeams(3)) {
+			addTeam(team);
 		}
 		GameConstants.wcSavetournamentStaticVariablesValue();
 	}

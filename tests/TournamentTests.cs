@@ -268,8 +268,7 @@ public class TournamentTests
 	public void EntryFeesAreTakenWhenTheCoinsCoverThemAndOtherwiseTheShortfallIsShown()
 	{
 		StartWith(("COINS_KEY", 50));
-		Tap("MainMenuListener", "tournamentButtonClicked");
-		Tap("CareerMenuListener", "KnockOutButtonClicked");
+		OpenLadder();
 		Tap("MatchFeeDialogListener", "okButtonClicked");
 		Assert.Equal("50", Game.Screen<InsufficientAmountDialogListener>().neededCoinsLabel.text);
 		Tap("InsufficientAmountDialogListener", "closeButtonClicked");
@@ -283,8 +282,7 @@ public class TournamentTests
 
 		Tap("CareerMenuListener", "BackButtonClicked");
 		Tap("MainMenuListener", "AdsCoins");
-		Tap("MainMenuListener", "tournamentButtonClicked");
-		Tap("CareerMenuListener", "ChampionShipButtonClicked");
+		OpenWorldCup();
 		Tap("MatchFeeDialogListener", "okButtonClicked");
 		Assert.Equal(0, GameConstants.getCoins());
 		Assert.Equal("0", Game.Screen<HeaderMenuListener>().coinsLabel.text);

@@ -270,13 +270,12 @@ namespace UnityEngine
 		// Whether the answer has come, waiting for it at most the time given.
 		internal bool Wait(float seconds) { return finished || ((IAsyncResult)request).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(seconds)); }
 
-		internal bool Finish()
+		void Finish()
 		{
-			if (finished) return true;
+			if (finished) return;
 			try { result = request.GetAwaiter().GetResult(); }
 			catch (Exception e) { failure = e.Message; }
 			finished = true;
-			return true;
 		}
 
 		public string text { get { Finish(); return failure == null ? result : string.Empty; } }
