@@ -94,14 +94,14 @@ public class AdController : MonoBehaviour {
 
 	public void ShowRewardedVideo ()
 	{
-		// Networks are tried in order by position, 1, 2, 3.
+		// Networks are tried in the order the list names them.
 		string[] sequence = AdConstants.rewardVideoPref.Split ('+');
 		AdConstants.sawRewardedAd=false;
 		AdConstants.showAd = true;
 		AdConstants.isRewardedAd=true;
 		for (int i = 0; AdConstants.showAd && i < sequence.Length; i++) {
 			Debug.Log("cvcc "+i);
-			this.DecideRewardedVideoAd (i+1);
+			this.DecideRewardedVideoAd (int.Parse (sequence [i]));
 		}
 		// isRewardedAd always ends false once the loop is done.
 		if(AdConstants.isRewardedAd){

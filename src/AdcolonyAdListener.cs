@@ -92,7 +92,8 @@ public class AdcolonyAdListener : MonoBehaviour {
 	private void OnRequestInterstitial(AdColony.InterstitialAd ad_)
 	{
 		Debug.Log("AdColony.Ads.OnRequestInterstitial called");
-		Ad = ad_;
+		if (ad_.ZoneId == AdConstants.AdColonyAdZoneId) Ad = ad_;
+		if (ad_.ZoneId == AdConstants.adColonyRewardedZoneId) _ad = ad_;
 		IsAdAvailable = true;
 		
 		
@@ -111,7 +112,8 @@ public class AdcolonyAdListener : MonoBehaviour {
 	private void OnOpened(AdColony.InterstitialAd ad_)
 	{
 		Debug.Log("AdColony.Ads.OnOpened called");
-		Ad = null;
+		if (ad_ == Ad) Ad = null;
+		if (ad_ == _ad) _ad = null;
 		IsAdAvailable = false;
 		
 	}
@@ -136,7 +138,8 @@ public class AdcolonyAdListener : MonoBehaviour {
 	private void OnExpiring(AdColony.InterstitialAd ad_)
 	{
 		Debug.Log("AdColony.Ads.OnExpiring called");
-		Ad = null;
+		if (ad_ == Ad) Ad = null;
+		if (ad_ == _ad) _ad = null;
 		IsAdAvailable = false;
 		
 	}
@@ -157,7 +160,7 @@ public class AdcolonyAdListener : MonoBehaviour {
 			amount
 			
 			));
-		AdConstants.sawRewardedAd = true;
+		AdConstants.sawRewardedAd = success;
 		GameObject.FindGameObjectWithTag ("UI").GetComponent<AdController> ().GaveReward ();
 		AdConstants.isRewardedAd = false;
 		
@@ -231,12 +234,12 @@ public class AdcolonyAdListener : MonoBehaviour {
 	public void ShowRewardedVideo()
 	{
 		if(IsAdInitialized){
-			if (Ad != null) {
+			if (_ad != null) {
 				Debug.Log ("**** Play ADColony REWARDED video ****");
-				AdColony.Ads.ShowAd(Ad);	
+				AdColony.Ads.ShowAd(_ad);	
 				AdConstants.showAd = false;
 			}else{
-				Debug.Log ("**** Can't Play ADColony REWARDED video ==> Ad == null ****");
+				Debug.Log ("**** Can't Play ADColony REWARDED video ==> _ad == null ****");
 			}
 		}else{
 			Debug.Log ("**** Adcolony trying to SHOW Rewarded Video Ads and Adcolony not yet initialized ****");

@@ -67,8 +67,8 @@ public class AdloadPlistData : MonoBehaviour {
 		{
 			if(isConnected && waitForInternet)
 			{
-				waitForInternet = false;
 				loadXML( www.text);
+				waitForInternet = false;
 			}
 		}
 		));

@@ -33,7 +33,7 @@ public class UnityAdListener : MonoBehaviour {
         }
         else
         {
-            Debug.LogWarning("Unable to show ad. The ad placement zone {0} is not ready.");
+            Debug.LogWarning(string.Format("Unable to show ad. The ad placement zone {0} is not ready.", AdConstants.UnityAdZone));
         }
     }
     public void ShowRewardedVideo()
@@ -46,7 +46,7 @@ public class UnityAdListener : MonoBehaviour {
         }
         else
         {
-            Debug.LogWarning("Unable to show ad. The ad placement zone {0} is not ready.");
+            Debug.LogWarning(string.Format("Unable to show ad. The ad placement zone {0} is not ready.", AdConstants.unityRewardedZone));
         }
     }
     private static void HandleShowResult(ShowResult result)

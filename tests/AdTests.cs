@@ -30,7 +30,7 @@ public class AdTests
 	}
 
 	[Fact]
-	public void StartUpFallsBackToTheShippedPlistWhenTheServerDoesNotAnswer()
+	public void StartUpFallsBackToTheShippedPlistWhenTheServerGivesNone()
 	{
 		// A server that takes the connection and never answers: the loader's own wait decides, while
 		// frames go on.
@@ -42,6 +42,10 @@ public class AdTests
 		Assert.True(clock.Elapsed.TotalSeconds < 10, clock.Elapsed.ToString());
 		Assert.Equal("MainMenuScene", Application.loadedLevelName);
 		Assert.NotNull(GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>());
+		Assert.Equal(new[] { DeveloperLink }, Shown(Game.Capture(() => Game.Run("tap MainMenuListener moreGamesButtonClicked"))));
+		// A server that answers at once with a page that is no plist.
+		StartWithServedPlist(xml => "<html><body>Not found");
+		Assert.Equal("MainMenuScene", Application.loadedLevelName);
 		Assert.Equal(new[] { DeveloperLink }, Shown(Game.Capture(() => Game.Run("tap MainMenuListener moreGamesButtonClicked"))));
 	}
 
@@ -103,7 +107,7 @@ public class AdTests
 	}
 
 	[Fact]
-	public void RewardVideoPrefSetsHowManyNetworksAViewMayTry()
+	public void RewardVideoPrefSetsWhichNetworksAViewTriesInOrder()
 	{
 		// A second tap in the same frame comes before AdColony has loaded its next ad.
 		Game.Start();
@@ -115,21 +119,25 @@ public class AdTests
 		string three = Game.Capture(() => { OpenInsufficientCoinsDialog(); Game.Run(WatchVideo, WatchVideo, "wait 1"); });
 		Assert.Equal(new[] { "AdColony video shown:", "Unity Ads video shown:" }, Shown(three));
 		Assert.Equal(40, AdConstants.testCoins);
+		AdConstants.rewardVideoPref = "2";
+		string unity = Game.Capture(() => { OpenInsufficientCoinsDialog(); Game.Run(WatchVideo, "wait 1"); });
+		Assert.Equal(new[] { "Unity Ads video shown:" }, Shown(unity));
 	}
 
 	[Fact]
 	public void SkippedRewardedVideoPaysNothing()
 	{
-		// AdColony plays the first view to its end; the second tap, before AdColony has a new ad,
-		// goes on to Unity Ads, where the viewer skips.
+		// The viewer skips on AdColony; the second tap, before AdColony has a new ad, goes on to Unity
+		// Ads, where the viewer skips as well.
 		Game.Start();
 		OpenInsufficientCoinsDialog();
-		Advertisement.playerSkips = true;
+		Advertisement.playerSkips = AdColony.Ads.playerSkips = true;
 		string output;
 		try { output = Game.Capture(() => Game.Run(WatchVideo, WatchVideo, "wait 1")); }
-		finally { Advertisement.playerSkips = false; }
+		finally { Advertisement.playerSkips = AdColony.Ads.playerSkips = false; }
+		Assert.Contains("AdColony video skipped:", Lines(output));
 		Assert.Contains("Unity Ads video skipped:", Lines(output));
-		Assert.Equal(20, AdConstants.testCoins);
+		Assert.Equal(10, AdConstants.testCoins);
 	}
 
 	[Fact]
@@ -152,16 +160,17 @@ public class AdTests
 		string[] round = { "tap AdmobAdListener ShowStaticAd", "tap AdmobAdListener ShowVideoAd", "tap AdmobAdListener HideBannerAd",
 			"tap AdmobAdListener ShowBannerAd", "tap ChartboostAdListener ShowStaticAd", "tap ChartboostAdListener ShowVideoAd",
 			"tap FacebookAdListener ShowStaticAd", "tap FacebookAdListener ShowVideoAd", "tap AdcolonyAdListener ShowVideoAd",
+			"tap AdcolonyAdListener ShowRewardedVideo",
 			"tap UnityAdListener ShowVideoAd", "tap VungleAdListener ShowVideoAd", "tap ApplovinAdListener ShowInterstitial",
 			"tap FacebookAdListener ShowBannerAd", "tap FacebookAdListener ShowBannerAd", "wait 1", "tap FacebookAdListener HideBannerAd", "wait 1" };
 		string[] once = { "AdMob interstitial shown: AdMobStatic", "AdMob interstitial shown: AdMobVideo", "AdMob banner hidden: AdMobBanner",
 			"AdMob banner shown (Top): AdMobBanner", "Chartboost interstitial shown: Default", "Chartboost in-play video shown: Default",
-			"Audience Network interstitial shown: FbStatic", "Audience Network interstitial shown: FbVideo", "AdColony video shown: ColonyReward",
+			"Audience Network interstitial shown: FbStatic", "Audience Network interstitial shown: FbVideo", "AdColony video shown: ColonyZone",
+			"AdColony video shown: ColonyReward",
 			"Unity Ads video shown: UnityZone", "Vungle video shown: VunglePlace", "AppLovin interstitial shown",
 			"Audience Network banner shown at y 100: FbBanner", "Audience Network banner removed: FbBanner" };
 		string twice = Game.Capture(() => { Game.Run(round); Game.Run(round); });
-		// The AdColony listener asks for its interstitial zone after showing, so that zone plays next.
-		Assert.Equal(once.Concat(once.Select(l => l.Replace("ColonyReward", "ColonyZone"))), Shown(twice));
+		Assert.Equal(once.Concat(once), Shown(twice));
 		Assert.Empty(EngineLoop.errors);
 	}
 

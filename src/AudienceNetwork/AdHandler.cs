@@ -14,14 +14,16 @@ namespace AudienceNetwork
         // Safely adds actions to be executed on the main thread
         public void executeOnMainThread(Action action)
         {
-            executeOnMainThreadQueue.Enqueue(action);
+            lock (executeOnMainThreadQueue)
+                executeOnMainThreadQueue.Enqueue(action);
         }
 
         // Loop that executes the main thread queue
         void Update()
         {
-            while (executeOnMainThreadQueue.Count > 0)
-                executeOnMainThreadQueue.Dequeue()();
+            lock (executeOnMainThreadQueue)
+                while (executeOnMainThreadQueue.Count > 0)
+                    executeOnMainThreadQueue.Dequeue()();
         }
 
         // Removes itself from parent

@@ -52,6 +52,9 @@ namespace AdColony
 	{
 		static bool configured;
 
+		// Set by a test: the viewer skips each video, so no reward is earned.
+		public static bool playerSkips;
+
 		// Results arrive on the next frame, as the SDK hands its callbacks to the main thread.
 		public static event Action<List<Zone>> OnConfigurationCompleted;
 		public static event Action<InterstitialAd> OnRequestInterstitial;
@@ -105,12 +108,13 @@ namespace AdColony
 				return;
 			}
 			ad.Expired = true;
-			Debug.Log("AdColony video shown: " + ad.ZoneId);
+			Debug.Log("AdColony video " + (playerSkips ? "skipped: " : "shown: ") + ad.ZoneId);
 			if (OnOpened != null)
 				OnOpened(ad);
-			// In this stand-in every zone is a rewarded zone, so every completed video grants its reward.
+			// In this stand-in every zone is a rewarded zone, so every video reports its reward, earned
+			// unless the viewer skipped.
 			if (OnRewardGranted != null)
-				OnRewardGranted(ad.ZoneId, true, "reward", 1);
+				OnRewardGranted(ad.ZoneId, !playerSkips, "reward", 1);
 			if (OnClosed != null)
 				OnClosed(ad);
 		}
