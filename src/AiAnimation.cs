@@ -72,7 +72,7 @@ public class AiAnimation : MonoBehaviour {
 
 			if(animator.GetBool("attack") == true && animator.GetFloat("BlendValue") >= 7f && animationState.normalizedTime < 0.9f)
 			{
-		      GameConstants.EnemyComboStatus = false;
+		      GameConstants.EnemyComboStatus = true;
 			}
 			else
 			{
@@ -212,6 +212,7 @@ public class AiAnimation : MonoBehaviour {
 		stopAnimation ("attack");
 		stopAnimation ("impact");
 		stopAnimation ("dodge");
+		currentAnimation = "walking";
 		playAnimation ("walking");
 		animator.SetFloat ("BlendValue", 1f);
 		playAnimation (currentAnimation);

@@ -94,12 +94,12 @@ public class CameraScript : MonoBehaviour {
 				}
 			
 			// Focus objects can change tag or be swapped, so a wrong tag triggers a fresh lookup.
-			if(target.gameObject.tag  !=  "PlayerCamerFocus" || enemyPlayer.gameObject.tag  != "EnemyCameraFocus"){
+			else if(target.gameObject.tag  !=  "PlayerCamerFocus" || enemyPlayer.gameObject.tag  != "EnemyCameraFocus"){
 
 				GetPlayerAndEnemy ();
 			}
 
-			if(!target.root.gameObject.activeInHierarchy || target.root.gameObject == null){ // si bugea lo del cambio, gets player and enemy
+			else if(!target.root.gameObject.activeInHierarchy || target.root.gameObject == null){ // si bugea lo del cambio, gets player and enemy
 				GetPlayerAndEnemy ();
 			}
 
@@ -118,8 +118,10 @@ public class CameraScript : MonoBehaviour {
 		switch(LevelManager.cameraState)
 		{
 		case LevelManager.GameCameraState.PLAYING:
-			// PLAYING only hands over; following starts with OWN_FOCUS on the next frame.
+			// PLAYING only hands over; following starts with OWN_FOCUS on the next frame. The
+			// round break timer is refilled, so each round break starts with the enemy shot.
 			LevelManager.cameraState = LevelManager.GameCameraState.OWN_FOCUS;
+			countTimer = 100f;
 			break;
 		case LevelManager.GameCameraState.OWN_FOCUS:
 			smoothFollow(target, distance, height, heightDamping,rotationDamping);

@@ -5,7 +5,8 @@ public class ChaseCamera : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		mainCamera = Camera.main.transform.gameObject;
+		if (Camera.main != null)
+			mainCamera = Camera.main.transform.gameObject;
 	
 	}
 	
@@ -15,7 +16,7 @@ public class ChaseCamera : MonoBehaviour {
 			// Copies only yaw and local position, so this object stays level.
 			transform.localEulerAngles =  new Vector3 (0f, mainCamera.transform.localEulerAngles.y, 0f);
 			transform.localPosition = mainCamera.transform.localPosition;
-	} else {
+	} else if (Camera.main != null) {
 			// Retries each frame until a main camera exists.
 			mainCamera = Camera.main.transform.gameObject;
 	}

@@ -18,11 +18,17 @@ public class EntranceSMB : StateMachineBehaviour {
 		int randomBlend = Random.Range(minActionBlend,maxActionBlend + 1);
 		animator.SetFloat("BlendValue",randomBlend);
 
-		// countStarted stays set on this behaviour, so CountTime runs on the first entry only.
+		// countStarted stays set on this behaviour, so the count starts on the first entry only.
 		if(!countStarted){
 			countStarted = true;
 			CountTime();
 		}
+	}
+
+	// The count goes on each frame the state plays, until walking starts.
+	public override void OnStateUpdate(Animator animator,AnimatorStateInfo stateInfo, int layerIndex){
+		if(myTime <= 5.0f)
+			CountTime();
 	}
 
 	void CountTime(){

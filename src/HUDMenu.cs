@@ -164,7 +164,7 @@ public class HUDMenu : MonoBehaviour {
 	GameConstants.playerLife+=5;
 	}
 	public void staminaButton(){
-		GameConstants.playerLife-=5;
+		GameConstants.playerStamina+=5;
 	}
 
 

@@ -15,7 +15,7 @@ public class ObjectColor : MonoBehaviour {
 		Material[] objMaterials = new Material[5];
 		objMaterials = GetComponent<Renderer>().materials;
 		objMaterials[x].color= color;
-		GetComponent<Renderer>().material=objMaterials[x];
+		GetComponent<Renderer>().materials=objMaterials;
 	}
 	private void OnGetColor(ColorPicker picker){
 		picker.NotifyColor(GetComponent<Renderer>().material.color);

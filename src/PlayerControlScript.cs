@@ -15,7 +15,7 @@ public class PlayerControlScript : MonoBehaviour {
 
 	/// <summary>
 	/// NonSerialized keeps these out of the Inspector. meshMoveSpeed is overwritten on every
-	/// FixedUpdate, so the initial 4 is never used for movement.
+	/// Update, so the initial 4 is never used for movement.
 	/// </summary>
 	[System.NonSerialized] public float		meshMoveSpeed = 4f;			//player walking speed
 	[System.NonSerialized] public float		animSpeed = 1.5f;			// animator speed
@@ -77,10 +77,10 @@ public class PlayerControlScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Runs once per physics step. It copies the input axes into Speed and Direction, and sets
-	/// meshMoveSpeed to 3 when moving forward and 2 when idle or moving back.
+	/// Runs once per frame, the span a button press lasts. It copies the input axes into Speed and
+	/// Direction, and sets meshMoveSpeed to 3 when moving forward and 2 when idle or moving back.
 	/// </summary>
-	void FixedUpdate ()
+	void Update ()
 	{
 		float h = Input.GetAxis("Horizontal");				// setup h variable as our horizontal input axis
 		float v = Input.GetAxis("Vertical");				// setup v variables as our vertical input axis
@@ -98,8 +98,8 @@ public class PlayerControlScript : MonoBehaviour {
 		if (anim.layerCount == 2)		
 			layer2CurrentState = anim.GetCurrentAnimatorStateInfo (1);	// set the variable to the current state of layer 2
 
-		// Each flag is true only in a step where its button went down this frame and is cleared on
-		// the next step, so the animator gets a short pulse rather than a held state.
+		// Each flag is true only in the frame its button went down and is cleared on the next
+		// frame, so the animator gets a short pulse rather than a held state.
 		if (Input.GetButtonDown ("Fire1"))
 			anim.SetBool("Punching", true);
 		else

@@ -47,10 +47,10 @@ public class PlayerControlScript1 : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// meshMoveSpeed becomes 3 for forward input and 2 otherwise, replacing the initial 4 on the
-	/// first step.
+	/// Runs once per frame, the span a button press lasts. meshMoveSpeed becomes 3 for forward input
+	/// and 2 otherwise, replacing the initial 4 on the first frame.
 	/// </summary>
-	void FixedUpdate ()
+	void Update ()
 	{
 		float h = Input.GetAxis("Horizontal");				// setup h variable as our horizontal input axis
 		float v = Input.GetAxis("Vertical");				// setup v variables as our vertical input axis
@@ -68,7 +68,7 @@ public class PlayerControlScript1 : MonoBehaviour {
 		if (anim.layerCount == 2)		
 			layer2CurrentState = anim.GetCurrentAnimatorStateInfo (1);	// set the variable to the current state of layer 2
 		
-		// Flags stay true for one step after a press, then reset.
+		// Flags stay true for the frame of a press, then reset.
 		if (Input.GetButtonDown ("Fire1"))
 			anim.SetBool("Punching", true);
 		else

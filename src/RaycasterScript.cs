@@ -24,7 +24,7 @@ public class RaycasterScript : MonoBehaviour {
 
 
 
-		int layerMask =  minLayerMask << maxLayerMask;
+		int layerMask =  (1 << minLayerMask) | (1 << maxLayerMask);
 		
 		if((GameConstants.winStatus == GameConstants.WinStatus.NONE) && GameObject.FindGameObjectWithTag("HUD") != null)
 

@@ -14,6 +14,6 @@ public class RotateFocus : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // This sets the rotation every frame, with the y angle held between 0 and 90.
-        transform.rotation = Quaternion.Euler(0, Mathf.PingPong(Time.deltaTime * speed, 90), 0);
+        transform.rotation = Quaternion.Euler(0, Mathf.PingPong(Time.time * speed, 90), 0);
 	}
 }

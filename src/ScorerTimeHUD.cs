@@ -16,11 +16,10 @@ public class ScorerTimeHUD : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		timeMatch += Time.deltaTime * TRANSFORM_TIME;
-		// With TRANSFORM_TIME 1 the label shows half the elapsed time: timeMatch 150 gives 7500
-		// fifths, shown as 01:15.
-		int fifths = (int)(timeMatch * 50);
-		minutes = fifths / 6000;
-		seconds = (fifths % 6000)/100;
+		// Counted in hundredths of a second: timeMatch 150 gives 15000, shown as 02:30.
+		int hundredths = (int)(timeMatch * 100);
+		minutes = hundredths / 6000;
+		seconds = (hundredths % 6000)/100;
 		
 		string temp = string.Format ("{0:00}:{1:00}", minutes, seconds);
 		gameObject.GetComponent<UILabel>().text = temp;

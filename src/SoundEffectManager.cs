@@ -94,10 +94,7 @@ public class SoundEffectManager : MonoBehaviour
 	//call it to STOP HEART BEAT SOUND WHEN KNOCKOUT TIMER IS STOPPED OR GAME IS RESTARTED
 	public void stopHeartBeatSound()
 	{
-		if (ControllerScript.isSoundOn())
-		{
-			heartBeatSound.Stop();
-		}
+		heartBeatSound.Stop();
 	}
 
 	//call it when someone is knocked out..... When game timer is  runnnig out

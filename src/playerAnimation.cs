@@ -340,6 +340,7 @@ public class playerAnimation : MonoBehaviour
 		stopAnimation ("attack");
 		stopAnimation ("impact");
 		stopAnimation ("dodge");
+		currentAnimation = "walking";
 		playAnimation("walking");
 		animator.SetFloat ("BlendValue", 1.0f);
 		playAnimation (currentAnimation);
@@ -519,7 +520,7 @@ public class playerAnimation : MonoBehaviour
 	public void Impact(string hitType) {
 				impactType = hitType;
 				if (!isDead) {
-						StartCoroutine (ImpactAnimation ());
+						StartCoroutine (ImpactAnimation (impactType));
 				}
 	}
 	
@@ -533,7 +534,7 @@ public class playerAnimation : MonoBehaviour
 	
 	
 	
-	public IEnumerator ImpactAnimation()
+	public IEnumerator ImpactAnimation(string impactType)
 	{
 		int impactNo = 0;
 		

@@ -65,7 +65,8 @@ public bool testCanMove;
 
 
 public void Update () {
-		distanceFromEnemy = Vector3.Distance(transform.position, enemy.transform.position);
+		if(enemy)
+			distanceFromEnemy = Vector3.Distance(transform.position, enemy.transform.position);
 	
 		testCanMove = canMove;
 
@@ -95,7 +96,7 @@ public void Update () {
 
 	void FixedUpdate(){
 		// The dash moves in FixedUpdate, so its pace follows the physics step.
-		if(sprint){
+		if(sprint && !isDead){
 			Sprint();
 		}
 	}
@@ -206,8 +207,8 @@ public void Update () {
 
 
 						// Forward along the current facing. Each step moves sprintSpeed * movSpeed
-						// * deltaTime * deltaTime.
-						moveDirection = new Vector3(0, 0,sprintSpeed * Time.deltaTime);
+						// * deltaTime.
+						moveDirection = new Vector3(0, 0,sprintSpeed);
 						moveDirection = transform.TransformDirection(moveDirection);
 						moveDirection *= movSpeed; 
 						controller.Move(moveDirection*Time.deltaTime);
