@@ -10,7 +10,7 @@ public class AudienceContrler : MonoBehaviour
         Animation[] arra = this.gameObject.GetComponentsInChildren<Animation>();
         foreach (Animation anim in arra)
         {
-            string name = names[Random.Range(0, 5)];
+            string name = names[Random.Range(0, names.Length)];
             anim.wrapMode = WrapMode.Loop;
             anim.GetComponent<Animation>().CrossFade(name);
             anim[name].time = Random.Range(0.0f, 3.0f);

@@ -454,7 +454,7 @@ public class MenuTests
 		Application.LoadLevel("Wrestling_Match");
 		Game.Run("wait 1.5");
 		foreach (Animation spectator in GameObject.Find("Audience").GetComponentsInChildren<Animation>())
-			Assert.Contains(spectator.playing, new[] { "Take 001", "SimpleMove", "Claping", "Strike", "LeftRightShaking" });
+			Assert.Contains(spectator.playing, new[] { "Take 001", "SimpleMove", "Claping", "Strike", "LeftRightShaking", "LeftShaking", "RightHandShaknig" });
 		FakeLightsManager lights = GameObject.Find("Lights").GetComponent<FakeLightsManager>();
 		Assert.Same(lights.lightsTextures[0], lights.lightsMaterials[0].mainTexture);
 	}
