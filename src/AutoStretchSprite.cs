@@ -32,18 +32,17 @@ public class AutoStretchSprite : MonoBehaviour {
         Vector3 vscale = new Vector3(1f, 1f, 1f);
         if (keepAspect)
         {
-            Vector2 aspectRatio = new Vector2(width / height, height / width);
             // The larger factor wins, so the sprite covers the screen and overflows on the other
             // axis. For example, a 10x10 sprite scales by 1.778 on both axes.
             if (worldScreenWidth / width > worldScreenHeight / height)
             {
                 vscale.x = worldScreenWidth / width;
-                vscale.y = vscale.x * aspectRatio.y;
+                vscale.y = vscale.x;
             }
             else
             {
                 vscale.y = worldScreenHeight / height;
-                vscale.x = vscale.y * aspectRatio.x;
+                vscale.x = vscale.y;
             }
         }
         else

@@ -25,7 +25,7 @@ public class CustomizePlayerMenuListener : MonoBehaviour {
 
 		BackgroundMusicController.instance.play();
 
-		if (ControllerScript.team1.Equals (string.Empty)) {
+		if (ControllerScript.team1 == 0) {
 			ControllerScript.team1 = 1;
 
 		}
@@ -100,6 +100,8 @@ public class CustomizePlayerMenuListener : MonoBehaviour {
 
 
 	public void nextButtonClicked(){
+		GameConstants.setSelectedBody (selectedBodyNumber);
+		GameConstants.setSelectedGloves (selectedGlovesNumber);
 		if (GameConstants.mode == GameConstants.GameMode.QUICK_MATCH) {
 			Instantiate(Resources.Load("Menus/VersusMenu"));
 		}else if(GameConstants.mode == GameConstants.GameMode.SUDDEN_DEATH){

@@ -45,14 +45,17 @@ public class InsufficientAmountDialogListener : MonoBehaviour {
 		Debug.Log("ok button taped on alertbox");
 		if(AlertDialogConfirmButtonClicked != null)
 			AlertDialogConfirmButtonClicked();
+		AlertDialogConfirmButtonClicked = null;
 		Destroy(transform.root.gameObject);
 	}
 	
 	public void storeMenuButtonClicked(){
+		AlertDialogConfirmButtonClicked = null;
 		Instantiate (PrefabsContainer.instance.StoreMenu);
 		Destroy(transform.root.gameObject);
 	}
 	public void QuickBuyButtonClicked(){
+		AlertDialogConfirmButtonClicked = null;
 		Instantiate (PrefabsContainer.instance.StoreMenu);
 		Destroy(transform.root.gameObject);
 	}
@@ -60,6 +63,7 @@ public class InsufficientAmountDialogListener : MonoBehaviour {
 
 	public void WatchVideoAdsClicked(){
 		Debug.Log ("Watch Video Ad");
+		AlertDialogConfirmButtonClicked = null;
 
         GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ShowRewardedVideo();
 

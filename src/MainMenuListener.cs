@@ -28,6 +28,7 @@ public class MainMenuListener : MonoBehaviour {
 			MenuManager.state = MenuManager.MenuState.FIGHT_MENU;
 			Instantiate(PrefabsContainer.instance.VersusMenuPrefab);
 			Destroy (transform.root.gameObject);
+			return;
 		}
 
 		MenuManager.state = MenuManager.MenuState.MAIN_MENU;

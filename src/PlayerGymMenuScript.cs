@@ -168,7 +168,6 @@ public class PlayerGymMenuScript : MonoBehaviour {
 
 	public void BackButtonClicked()
 	{
-		MenuManager.subState=MenuManager.SubMenuState.CUSTOM_PLAYER;
 		if(MenuManager.subState==MenuManager.SubMenuState.CUSTOM_PLAYER)
 		{
 			

@@ -39,11 +39,15 @@ public class PrefabsContainer : MonoBehaviour
     // Use this for initialization
     void Awake()
     {
-        // The first container to wake becomes the shared instance. Later copies leave it
-        // unchanged.
+        // The first container to wake becomes the shared instance. Later copies, built each time
+        // its scene loads again, destroy themselves.
         if (instance == null)
         {
             instance = this;
+        }
+        else
+        {
+            Destroy(gameObject);
         }
     }
 

@@ -74,7 +74,7 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
 	
 	public void QuitMatchButtonClicked(){
 		Time.timeScale=1;
-		if(GameConstants.suddenDeathMatchNumber ==  GameConstants.suddenDeathTotalMatches -1){	
+		if(GameModeManager.tournamentMatchNumber ==  GameModeManager.tournamentTotalMatches -1){	
 			QuitTournament ();
 		}else{
 		//show alert Dialog
@@ -95,7 +95,7 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
 	
 	private void QuitTournament(){
 		MenuManager.state = MenuManager.MenuState.MAIN_MENU;
-		GameConstants.SuddenDeathQuitAndResetStaticVariables();
+		GameModeManager.tournamentQuitAndResetStaticVariables();
 		Application.LoadLevel("MainMenuScene");
 	}
 	

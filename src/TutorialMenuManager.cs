@@ -187,7 +187,7 @@ public class TutorialMenuManager : MonoBehaviour {
 		if (state == TutorialState.FINISHED || state == TutorialState.CROSS || state == TutorialState.JAB || state == TutorialState.DOUBLE_TAP)
 			return;
 
-		rightActionButton.SetActive(false);
+		leftActionButton.SetActive(false);
 		hookLeftWidget.SetActive(false);
 		instructionLabel.text = "Great!!!";
 		//hack

@@ -189,6 +189,8 @@ public class WarmUpPlayersMenuManager : MonoBehaviour
 	}
 	
 	public void startMatchButtonClicked(){
+		CancelInvoke("focusEnemyPlayer");
+		CancelInvoke("startGame");
 	ownPlayer.SetActive(true);
 		enemyPlayer.SetActive(true);
 		startGame();

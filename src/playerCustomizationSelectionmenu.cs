@@ -20,8 +20,8 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 		playerIndex = GameConstants.GetSelectedPlayer() - 1;
 		realSelectedPlayer = playerIndex;
 		myPlayer = GameObject.FindGameObjectWithTag("MyPlayer");
-		playerNationality.spriteName = ControllerScript.getTeamNameInt(GameConstants.mySelectedTeam);
 		GameConstants.loadMySelectedTeam();
+		playerNationality.spriteName = ControllerScript.getTeamNameInt(GameConstants.mySelectedTeam);
 
 		ControllerScript.team1 = GameConstants.mySelectedTeam;
 
@@ -52,7 +52,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 		if (GameConstants.IsPlayerUnlocked(realSelectedPlayer + 1))
 
 		{
-			Assets.Plugins.SmartLevelsMap.Scripts.PlayerPrefsMapProgressManager.PlayerNumber = GameConstants.GetSelectedPlayer();
+			Assets.Plugins.SmartLevelsMap.Scripts.PlayerPrefsMapProgressManager.PlayerNumber = realSelectedPlayer + 1;
 			GameConstants.SetSelectedPlayer(realSelectedPlayer + 1);
 		}
 		else

@@ -188,8 +188,7 @@ public class wcEndMatchSummary : MonoBehaviour {
 				break;
 
 			case 2:
-				MyGroupMatchResults[i]=1; MyGroupMatchResults[i+1]=0;
-				MyGroupMatchResults[i]=2;	MyGroupMatchResults[i+1]=0;
+				MyGroupMatchResults[i]=1; MyGroupMatchResults[i+1]=1;
 				break;
 			}
 		}

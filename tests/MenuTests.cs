@@ -264,6 +264,10 @@ public class MenuTests
 		Tap("MainMenuListener PlayerGymButtonClicked");
 		Assert.True(Game.Screen<PlayerGymMenuScript>().buyStaminaLabel == null);
 		Assert.NotNull(Game.Screen<PlayerGymMenuScript>().buyStrengthLabel);
+		// Back from the main menu's gym goes to the fighter's customization.
+		Tap("PlayerGymMenuScript BackButtonClicked");
+		Assert.True(Open("playerCustomizationSelectionmenu"));
+		Assert.False(Open("SelectEnemyPlayerScript"));
 	}
 
 	[Fact]
@@ -384,8 +388,9 @@ public class MenuTests
 		Assert.Equal(1, confirmed);
 		Assert.False(Open("AlertDialogManager"));
 
+		// A handler left by an earlier dialog, however it was left, never fires from a later one.
 		Tap("PlayerAchievementsMenu backButtonClicked", "MainMenuListener PlayerGymButtonClicked");
-		foreach (string button in new[] { "closeButtonClicked", "okButtonClicked", "storeMenuButtonClicked", "QuickBuyButtonClicked", "WatchVideoAdsClicked" })
+		foreach (string button in new[] { "closeButtonClicked", "storeMenuButtonClicked", "QuickBuyButtonClicked", "okButtonClicked", "okButtonClicked", "WatchVideoAdsClicked" })
 		{
 			Tap("PlayerGymMenuScript increaseStrengthButton");
 			Assert.Equal("70", NeededCoins());
@@ -426,6 +431,10 @@ public class MenuTests
 		Game.Run("tap ColorHuePicker OnDrag 0.5");
 		Assert.Equal(new HSBColor(0.5f, 1f, 1f).ToColor(), GameObject.Find("TintedItem").GetComponent<Renderer>().material.color);
 		Assert.Equal(1280f / 720f * 10f, GameObject.Find("Backdrop").transform.localScale.x, 3);
+		// A wide backdrop keeps its shape: one factor on both axes, filling the screen's height.
+		GameObject.Find("Backdrop").GetComponent<SpriteRenderer>().sprite.bounds.size = new Vector3(2, 1, 0);
+		Game.Run("wait 0.1");
+		Assert.Equal(new Vector3(10, 10, 1), GameObject.Find("Backdrop").transform.localScale);
 		Camera viewport = GameObject.Find("ViewportCamera").GetComponent<Camera>();
 		Assert.Equal(new[] { 440f / 1280, 260f / 720, 400f / 1280, 200f / 720 }, new[] { viewport.rect.x, viewport.rect.y, viewport.rect.width, viewport.rect.height });
 		Assert.Equal(200f / 720, viewport.orthographicSize, 4);

@@ -248,6 +248,8 @@ public class TournamentTests
 		Assert.Equal("LevelsMap", Application.loadedLevelName);
 		Game.Run("level 1", "wait 3");
 		Assert.Equal(GameConstants.GameMode.MAP_MATCH, GameConstants.mode);
+		// The main menu hands a map level straight to the versus screen, without its own ad.
+		Assert.NotEqual(AdConstants.States.OnMainMenu, AdConstants.currentState);
 		Assert.Equal("1", Game.Screen<SelectEnemyPlayerScript>().RankLabel.text);
 		Game.Run("tap SelectEnemyPlayerScript startMatchButtonClicked");
 		KnockOutOpponent();
