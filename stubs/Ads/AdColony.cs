@@ -52,7 +52,7 @@ namespace AdColony
 	{
 		static bool configured;
 
-		// Set by a test: the viewer skips each video, so no reward is earned.
+		// When set, the viewer skips every video, so its reward is reported as not earned.
 		public static bool playerSkips;
 
 		// Results arrive on the next frame, as the SDK hands its callbacks to the main thread.
@@ -100,7 +100,7 @@ namespace AdColony
 			});
 		}
 
-		// The video plays to its end before ShowAd returns.
+		// The video plays to its end (or is skipped) before ShowAd returns.
 		public static void ShowAd(InterstitialAd ad)
 		{
 			if (ad == null || ad.Expired) {
@@ -108,7 +108,9 @@ namespace AdColony
 				return;
 			}
 			ad.Expired = true;
-			Debug.Log("AdColony video " + (playerSkips ? "skipped: " : "shown: ") + ad.ZoneId);
+			Debug.Log("AdColony video shown: " + ad.ZoneId);
+			if (playerSkips)
+				Debug.Log("AdColony video skipped: " + ad.ZoneId);
 			if (OnOpened != null)
 				OnOpened(ad);
 			// In this stand-in every zone is a rewarded zone, so every video reports its reward, earned
