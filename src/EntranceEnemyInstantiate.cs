@@ -9,7 +9,7 @@ public class EntranceEnemyInstantiate : MonoBehaviour {
 
 	void Awake(){
 		// team2 counts from 1 and EntranceWrestlers from 0, so team 1 uses entry 0.
-		enemy = GameObject.Instantiate(PrefabsContainer.instance.EntranceWrestlers[ControllerScript.team2-1]) as GameObject;
+		enemy = GameObject.Instantiate(PrefabsContainer.instance.EntranceWrestlers[ControllerScript.team2-1]);
 		enemy.name = "mixamorig:Hips";
 		enemy.transform.parent = gameObject.transform;
 		enemy.transform.localScale = Vector3.one;

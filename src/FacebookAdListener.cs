@@ -27,7 +27,7 @@ public class FacebookAdListener : MonoBehaviour
         
         // Set delegates to get notified on changes or when the user interacts with the ad.
         this.adView.AdViewDidLoad = delegate() {
-            this.adView.Show((double)( 100));
+            this.adView.Show(100);
         };
         adView.AdViewDidFailWithError = delegate(string error) {
         };

@@ -26,7 +26,7 @@ public class HeaderMenuListener : MonoBehaviour {
 		Debug.Log ("name updated");
 		// Here name is this GameObject's name, so the object is renamed to the label text before
 		// that text is saved.
-		this.name = ((UILabel)playerName).text;
+		this.name = playerName.text;
 		PlayerPrefs.SetString ("playerName", name);
 		
 	}

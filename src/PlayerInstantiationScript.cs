@@ -17,10 +17,10 @@ public class PlayerInstantiationScript : MonoBehaviour
         // MyPlayer gets the gameplay wrestler. Any other tag gets the entrance model driven by the
         // menu animator.
         if (gameObject.tag == "MyPlayer")
-            go = Instantiate(PrefabsContainer.instance.Wrestlers[selectedPlayer - 1]) as GameObject;
+            go = Instantiate(PrefabsContainer.instance.Wrestlers[selectedPlayer - 1]);
         else
         {
-            go = Instantiate(PrefabsContainer.instance.EntranceWrestlers[selectedPlayer - 1]) as GameObject;
+            go = Instantiate(PrefabsContainer.instance.EntranceWrestlers[selectedPlayer - 1]);
             go.GetComponent<Animator>().runtimeAnimatorController = Resources.Load("MenuAnimationController") as RuntimeAnimatorController;
         }
 

@@ -117,7 +117,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour {
 	{
 
 		Debug.Log("Instantiating Enemy Player =====================================");
-		parentBox = (GameObject)Instantiate(PrefabsContainer.instance.ParentBoxerPrefab);
+		parentBox = Instantiate(PrefabsContainer.instance.ParentBoxerPrefab);
 		parentBox.transform.parent = gameObject.transform;
 		parentBox.transform.localScale = new Vector3 (0.9f,0.9f,1f);
 		parentBox.transform.localPosition = new Vector3 (0f,0f,0f);
@@ -376,7 +376,7 @@ public class SelectEnemyPlayerScript : MonoBehaviour {
 		foreach (var field in fields){
 			field.SetValue(copy, field.GetValue(original));
 		}
-		return copy as Component;
+		return copy;
 	}
 
 	private bool enemyinstantiated = false ;

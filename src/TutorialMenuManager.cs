@@ -66,7 +66,7 @@ public class TutorialMenuManager : MonoBehaviour {
 		instructionLabel.GetComponent<UILocalize>().key=instructionLabel.text;
 		Localization.LoadAndSelect(Localization.language);
 		animateLabel ();
-		Invoke("startForCross",(float)delayBetweenNextAction);
+		Invoke("startForCross",delayBetweenNextAction);
 	}
 	void startForCross()
 	{
@@ -92,7 +92,7 @@ public class TutorialMenuManager : MonoBehaviour {
 		Localization.LoadAndSelect(Localization.language);
 		instructionLabel.GetComponent<TypewriterEffect> ().ResetToBeginning ();
 		animateLabel ();
-		Invoke("startForUpperCutLeft",(float)delayBetweenNextAction);
+		Invoke("startForUpperCutLeft",delayBetweenNextAction);
 	}
 	void startForUpperCutLeft()
 	{
@@ -117,7 +117,7 @@ public class TutorialMenuManager : MonoBehaviour {
 		Localization.LoadAndSelect(Localization.language);
 		animateLabel ();
 		instructionLabel.GetComponent<TypewriterEffect> ().ResetToBeginning ();
-		Invoke("startForUpperCutRight",(float)delayBetweenNextAction);
+		Invoke("startForUpperCutRight",delayBetweenNextAction);
 	}
 	void startForUpperCutRight()
 	{
@@ -143,7 +143,7 @@ public class TutorialMenuManager : MonoBehaviour {
 		Localization.LoadAndSelect(Localization.language);
 		animateLabel ();
 		instructionLabel.GetComponent<TypewriterEffect> ().ResetToBeginning ();
-		Invoke("startForHookRight",(float)delayBetweenNextAction);
+		Invoke("startForHookRight",delayBetweenNextAction);
 	}
 	void startForHookRight()
 	{
@@ -169,7 +169,7 @@ public class TutorialMenuManager : MonoBehaviour {
 		Localization.LoadAndSelect(Localization.language);
 		instructionLabel.GetComponent<TypewriterEffect> ().ResetToBeginning ();
 		animateLabel ();
-		Invoke("startForHookLeft",(float)delayBetweenNextAction);
+		Invoke("startForHookLeft",delayBetweenNextAction);
 	}
 	void startForHookLeft()
 	{
@@ -195,7 +195,7 @@ public class TutorialMenuManager : MonoBehaviour {
 		Localization.LoadAndSelect(Localization.language);
 		animateLabel ();
 		instructionLabel.GetComponent<TypewriterEffect> ().ResetToBeginning ();
-		Invoke("startForDoubleTapPunch",(float)delayBetweenNextAction);
+		Invoke("startForDoubleTapPunch",delayBetweenNextAction);
 	}
 	void startForDoubleTapPunch()
 	{
@@ -224,7 +224,7 @@ public class TutorialMenuManager : MonoBehaviour {
 		animateLabel ();
 		instructionLabel.GetComponent<TypewriterEffect> ().ResetToBeginning ();
 		state = TutorialState.FINISHED;
-		Invoke("startCombo",(float)delayBetweenNextAction);
+		Invoke("startCombo",delayBetweenNextAction);
 	}
 	void startCombo()
 	{
@@ -254,7 +254,7 @@ public class TutorialMenuManager : MonoBehaviour {
 		animateLabel ();
 		instructionLabel.GetComponent<TypewriterEffect> ().ResetToBeginning ();
 		state = TutorialState.FINISHED;
-		Invoke("endOfTutorialMessage",(float)delayBetweenNextAction);
+		Invoke("endOfTutorialMessage",delayBetweenNextAction);
 	}
 	void endOfTutorialMessage ()
 	{
@@ -267,7 +267,7 @@ public class TutorialMenuManager : MonoBehaviour {
 		instructionLabel.GetComponent<TypewriterEffect> ().ResetToBeginning ();
 		leftActionButton.SetActive(true);
 		rightActionButton.SetActive(true);
-		Invoke ("displayPracticeMessage",(float)delayBetweenNextAction);
+		Invoke ("displayPracticeMessage",delayBetweenNextAction);
 	}
 	void displayPracticeMessage ()
 	{
@@ -277,7 +277,7 @@ public class TutorialMenuManager : MonoBehaviour {
 		Localization.LoadAndSelect(Localization.language);
 		instructionLabel.GetComponent<TypewriterEffect> ().ResetToBeginning ();
 		closeButton.SetActive(true);
-		Invoke ("distroyInstructionPanel",(float)delayBetweenNextAction*2);
+		Invoke ("distroyInstructionPanel",delayBetweenNextAction*2);
 	}
 	void distroyInstructionPanel()
 	{

@@ -231,7 +231,7 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 
 	private void instantiatePlayer ()
 	{
-		GameObject Player = Instantiate (PrefabsContainer.instance.Player_MenuPrefab) as GameObject;
+		GameObject Player = Instantiate (PrefabsContainer.instance.Player_MenuPrefab);
 		iTween.RotateAdd( Player, iTween.Hash( "y", 360, "Time", 4f) );
 		CancelInvoke ("instantiatePlayer");
 	}
