@@ -361,8 +361,7 @@ public class ControllerScript : MonoBehaviour
 
 	public static string getPlayerName()
 	{
-		string playerName=PlayerPrefs.GetString("playerName", "Name");
-		return playerName;
+		return PlayerPrefs.GetString("playerName", "Name");
 	}
 
 

@@ -22,7 +22,6 @@ public class EnvironmentCamera : MonoBehaviour {
 			if (editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.BEARD_MENU 
 				|| editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.HAIR_MENU 
 				|| editPlayerMenuListener.customMenuState == editPlayerMenuListener.customPlayerMenuState.MOUSTACHE_MENU) {
-			float currentRotationAngle = target.eulerAngles.y;
 			float wantedHeight = target.position.y + height;	
 
 			Vector3 vtReferenceCameraAngles = new Vector3(this.transform.eulerAngles.x,this.transform.eulerAngles.y,this.transform.eulerAngles.z);

@@ -803,8 +803,7 @@ public class GameConstants
     /// </summary>
     public static bool IsPlayerUnlocked(int playerIndex)
     {
-        bool isUnlocked = PlayerPrefs.GetInt("Player_" + playerIndex, 0) == 1 ? true : false;
-        return isUnlocked;
+        return PlayerPrefs.GetInt("Player_" + playerIndex, 0) == 1;
     }
 
     public static void unlockItem(string key)
@@ -859,7 +858,7 @@ public class GameConstants
         Debug.Log(Application.systemLanguage);
         for (int i = 0; i < lang.Length; i++)
         {
-            if (Application.systemLanguage.ToString().ToLower() == lang[i].ToString().ToLower())
+            if (Application.systemLanguage.ToString().ToLower() == lang[i].ToLower())
             {
                 Localization.language = Application.systemLanguage.ToString().ToUpper();
                 Localization.LoadAndSelect(Localization.language);

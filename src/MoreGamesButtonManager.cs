@@ -16,7 +16,6 @@ public class MoreGamesButtonManager : MonoBehaviour {
 	}
 
 	public void MoreGamesButtonClicked(){
-		GameObject adManager = GameObject.FindGameObjectWithTag("UI");
 		AdConstants.currentState = AdConstants.States.OnMoreGames;
 		// Needs an object tagged UI that carries AdManager. currentState is set before ChangeState
 		// runs.

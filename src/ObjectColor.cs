@@ -12,8 +12,7 @@ public class ObjectColor : MonoBehaviour {
 	/// </summary>
 	public static  int x;
 	private void OnSetColor(Color color){
-		Material[] objMaterials = new Material[5];
-		objMaterials = GetComponent<Renderer>().materials;
+		Material[] objMaterials = GetComponent<Renderer>().materials;
 		objMaterials[x].color= color;
 		GetComponent<Renderer>().materials=objMaterials;
 	}

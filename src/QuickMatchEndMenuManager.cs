@@ -21,7 +21,6 @@ public class QuickMatchEndMenuManager : MonoBehaviour
 
 
 
-								GameObject loadmypuffout = GameObject.FindGameObjectWithTag ("UI");
 				
 									GameConstants.recordAMatchComplete ();
 

@@ -21,8 +21,7 @@ public class ScorerTimeHUD : MonoBehaviour {
 		minutes = hundredths / 6000;
 		seconds = (hundredths % 6000)/100;
 		
-		string temp = string.Format ("{0:00}:{1:00}", minutes, seconds);
-		gameObject.GetComponent<UILabel>().text = temp;
+		gameObject.GetComponent<UILabel>().text = string.Format ("{0:00}:{1:00}", minutes, seconds);
 	}
 
 }

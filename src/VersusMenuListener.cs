@@ -61,7 +61,6 @@ public class VersusMenuListener : MonoBehaviour
 			randonmAnimationCount ++;
 			
 			string[] _teams = ControllerScript.getArrayOfPlayingTeams();
-			string[] _playerNames = ControllerScript.getArrayOfPlayerNames();
 			
 			int rndNum = UnityEngine.Random.Range(1,_teams.Length);
 			ControllerScript.team2 = rndNum;

@@ -81,7 +81,6 @@ public class playerAnimation : MonoBehaviour
 		canWalk = true;
 	}
 	public void Horizontal_Walk(float wlk){
-		int walk = (int)wlk;
 		animator.SetFloat ("Walk Blend", wlk * 2);
 		Debug.Log ("Setting value of walk to :" + wlk.ToString());
 		animator.SetFloat ("Walk", wlk);
@@ -89,7 +88,6 @@ public class playerAnimation : MonoBehaviour
 
 	public void Vertical_Walk(float wlk)
 	{
-		int walk = (int)wlk;
 		animator.SetFloat ("Walk Blend", wlk);
 		animator.SetFloat ("Walk", wlk);
 	}
@@ -255,7 +253,6 @@ public class playerAnimation : MonoBehaviour
 			
 		}
 
-		CharacterController characterController =  this.GetComponent<CharacterController> ();
 
 		if (GameObject.FindGameObjectWithTag ("OponentTeam") != null) {
 
@@ -840,7 +837,6 @@ public class playerAnimation : MonoBehaviour
 		
 		totalPunchDefended = 0;
 		
-		GameObject hudButton = GameObject.FindGameObjectWithTag("HUDMenuListener");
 		
 	}
 	
