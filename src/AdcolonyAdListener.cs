@@ -8,18 +8,18 @@ public class AdcolonyAdListener : MonoBehaviour {
 	
 	private bool IsAdInitialized = false ;
 	
-	private bool _isAIsAdAvailable = false ;
+	private bool _isAdAvailable = false ;
 	
 	private AdColony.InterstitialAd Ad ;
 	
 	private bool IsAdAvailable {
 		get {
-			Debug.Log ("AAADColony - GET IsAdAvailable = " + _isAIsAdAvailable);
-			return _isAIsAdAvailable;
+			Debug.Log ("AAADColony - GET IsAdAvailable = " + _isAdAvailable);
+			return _isAdAvailable;
 		}
 		
 		set {
-			_isAIsAdAvailable = value;
+			_isAdAvailable = value;
 			Debug.Log ("AAADColony - SET IsAdAvailable = " + value);
 		}
 	}

@@ -7,8 +7,8 @@ public class AudienceContrler : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        Animation[] arra = this.gameObject.GetComponentsInChildren<Animation>();
-        foreach (Animation anim in arra)
+        Animation[] animations = this.gameObject.GetComponentsInChildren<Animation>();
+        foreach (Animation anim in animations)
         {
             string name = names[Random.Range(0, names.Length)];
             anim.wrapMode = WrapMode.Loop;

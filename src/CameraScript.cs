@@ -74,9 +74,9 @@ public class CameraScript : MonoBehaviour {
 		}
 
 	}
-	public void AssignGameobject(Transform obj){
+	public void AssignGameobject(Transform chair){
 
-		chairFocus = obj;
+		chairFocus = chair;
 
 		}
 

@@ -15,9 +15,9 @@ public class CareerMenuListener : MonoBehaviour {
 			
 		// The match number counts the next match, so 4 gives 3 completed: the label shows 3/8 and
 		// the slider 0.375.
-		float val = GameConstants.suddenDeathMatchNumber-1;
+		float koMatchesPlayed = GameConstants.suddenDeathMatchNumber-1;
 		
-		KOMatchProgress.value = val/8.0f;
+		KOMatchProgress.value = koMatchesPlayed/8.0f;
 
 		totalKOteamsLabel.text = ""+(GameConstants.suddenDeathMatchNumber-1)+"/8";
 
@@ -26,9 +26,9 @@ public class CareerMenuListener : MonoBehaviour {
 
 		// Group matches plus knockout matches out of 5, e.g. 3 + 1 shows 4/5 and sets the slider
 		// to 0.8.
-		float wcc = GameConstants.wcMatchNumber + GameConstants.wcknockoutMatch;
-		wcMatchprogress.value = wcc/5.0f;
-		wcTotalMatchesPlayedLabel.text = wcc.ToString("f0")+"/5";
+		float wcMatchesPlayed = GameConstants.wcMatchNumber + GameConstants.wcknockoutMatch;
+		wcMatchprogress.value = wcMatchesPlayed/5.0f;
+		wcTotalMatchesPlayedLabel.text = wcMatchesPlayed.ToString("f0")+"/5";
 
 		// A widget is shown only when its unlock value is exactly 1.
 		if(GameConstants.isKO_Unlocked() == 1)

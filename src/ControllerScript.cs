@@ -141,9 +141,9 @@ public class ControllerScript : MonoBehaviour
 	
 	public static void recordAMatchComplete() {
 		
-		int t = totalNumberOfMatchesPlayed();
-		t++;		
-		PlayerPrefs.SetInt("MatchedPlayed",t);
+		int matchesPlayed = totalNumberOfMatchesPlayed();
+		matchesPlayed++;		
+		PlayerPrefs.SetInt("MatchedPlayed",matchesPlayed);
 		PlayerPrefs.Save();
 	}
 

@@ -528,9 +528,9 @@ public class GameConstants
     /// </summary>
     public static void recordAMatchWon()
     {
-        int matchesPlayed = totalNumberOfMatchesWon();
-        matchesPlayed++;
-        PlayerPrefs.SetInt("MatchedWon", matchesPlayed);
+        int matchesWon = totalNumberOfMatchesWon();
+        matchesWon++;
+        PlayerPrefs.SetInt("MatchedWon", matchesWon);
         PlayerPrefs.Save();
     }
 

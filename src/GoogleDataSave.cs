@@ -16,9 +16,9 @@ public class GoogleDataSave : MonoBehaviour {
         AndroidJavaObject obj_Activity = jclassUnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
         AndroidJavaObject PackageManager = obj_Activity.Call<AndroidJavaObject>("getPackageManager");
         AndroidJavaObject appList = PackageManager.Call<AndroidJavaObject>("getInstalledPackages", 0);
-        int num = appList.Call<int>("size");
+        int packageCount = appList.Call<int>("size");
 
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < packageCount; i++)
         {
             AndroidJavaObject appInfo = appList.Call<AndroidJavaObject>("get", i);
             string packageNew = appInfo.Get<string>("packageName");

@@ -70,10 +70,10 @@ public class QuickMatchEndMenuManager : MonoBehaviour
 
 				public void MoreGamesButtonCLicked ()
 				{
-					GameObject loadmypuffout = GameObject.FindGameObjectWithTag("UI");
-					if(loadmypuffout!=null){
+					GameObject ui = GameObject.FindGameObjectWithTag("UI");
+					if(ui!=null){
 						AdConstants.currentState=AdConstants.States.OnMoreGames;
-						loadmypuffout.GetComponent<AdManager>().ChangeState();
+						ui.GetComponent<AdManager>().ChangeState();
 					}
 				}
 

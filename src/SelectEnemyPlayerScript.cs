@@ -6,8 +6,8 @@ public class SelectEnemyPlayerScript : MonoBehaviour {
 	private GameObject myPlayer;
 	private GameObject opponentPlayer;
 	private GameObject parentBox;
-	private Vector3 player;
-	private Vector3 aiPlayer;
+	private Vector3 playerStartPosition;
+	private Vector3 aiPlayerStartPosition;
 	public UILabel team1Name;
 	public UILabel team2Name;
 	public Avatar oppAvatar;
@@ -53,9 +53,9 @@ public class SelectEnemyPlayerScript : MonoBehaviour {
 			GameObject.FindGameObjectWithTag("Header").GetComponent<HeaderMenuListener>().disableSettingButton();
 		}
 		myPlayer =GameObject.FindGameObjectWithTag("MenuPlayer");
-		player = myPlayer.transform.position;
+		playerStartPosition = myPlayer.transform.position;
 		opponentPlayer = GameObject.FindGameObjectWithTag("OponentTeam");
-		aiPlayer = opponentPlayer.transform.position;
+		aiPlayerStartPosition = opponentPlayer.transform.position;
 		
 		MenuManager.state = MenuManager.MenuState.VERSUS_MENU;
 		ControllerScript.team1 = GameConstants.mySelectedTeam;
@@ -262,11 +262,11 @@ public class SelectEnemyPlayerScript : MonoBehaviour {
 	
 	void transformPlayers(){
 		
-		myPlayer.transform.position = new Vector3(player.x + 2f , player.y, player.z -4f);
-		opponentPlayer.transform.position = new Vector3(aiPlayer.x - 12f, aiPlayer.y, aiPlayer.z - 3f);
+		myPlayer.transform.position = new Vector3(playerStartPosition.x + 2f , playerStartPosition.y, playerStartPosition.z -4f);
+		opponentPlayer.transform.position = new Vector3(aiPlayerStartPosition.x - 12f, aiPlayerStartPosition.y, aiPlayerStartPosition.z - 3f);
 		
-	 	iTween.MoveTo(myPlayer,iTween.Hash("x", player.x, "z", player.z ,"easetype",iTween.EaseType.easeInOutSine,"time",0.175f));
-		iTween.MoveTo(opponentPlayer,iTween.Hash("x" ,aiPlayer.x, "z",aiPlayer.z ,"easetype",iTween.EaseType.easeInOutSine,"time",0.175f));
+	 	iTween.MoveTo(myPlayer,iTween.Hash("x", playerStartPosition.x, "z", playerStartPosition.z ,"easetype",iTween.EaseType.easeInOutSine,"time",0.175f));
+		iTween.MoveTo(opponentPlayer,iTween.Hash("x" ,aiPlayerStartPosition.x, "z",aiPlayerStartPosition.z ,"easetype",iTween.EaseType.easeInOutSine,"time",0.175f));
 		Debug.Log("Player Moved to their specific position");
 		
 	}

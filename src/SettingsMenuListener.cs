@@ -9,15 +9,15 @@ public class SettingsMenuListener : MonoBehaviour
 	public GameObject 	soundButton;	//this is the gamesound button	
 
 	private GameObject musicTitle;
-	int inc=0;
+	int languageIndex=0;
 
 	public void  langUp (){
 	
-		if (inc < GameConstants.lang.Length -1) {
-			inc++;
-			Localization.language = GameConstants.lang[inc];
+		if (languageIndex < GameConstants.lang.Length -1) {
+			languageIndex++;
+			Localization.language = GameConstants.lang[languageIndex];
 		} else {
-			inc = 0;		Localization.language = GameConstants.lang[inc];
+			languageIndex = 0;		Localization.language = GameConstants.lang[languageIndex];
 			
 		}
 		
@@ -27,11 +27,11 @@ public class SettingsMenuListener : MonoBehaviour
 
 	public void  langDown (){
 	
-		if (inc > 0) {
-			inc--;
-			Localization.language = GameConstants.lang[inc];
+		if (languageIndex > 0) {
+			languageIndex--;
+			Localization.language = GameConstants.lang[languageIndex];
 		} else {
-			inc = GameConstants.lang.Length-1;		Localization.language = GameConstants.lang[inc];
+			languageIndex = GameConstants.lang.Length-1;		Localization.language = GameConstants.lang[languageIndex];
 			
 		}
 		
@@ -46,7 +46,7 @@ public class SettingsMenuListener : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
-		inc = GameConstants.loadMyLanguage();
+		languageIndex = GameConstants.loadMyLanguage();
 		
 		if ((ControllerScript.isSoundOn()))
 		{
@@ -93,7 +93,7 @@ public class SettingsMenuListener : MonoBehaviour
 	public void closeButtonClicked()
 	{
 		
-		GameConstants.saveMyLanguage(inc);
+		GameConstants.saveMyLanguage(languageIndex);
 		
 		Destroy(transform.root.gameObject);
 	}

@@ -6,8 +6,8 @@ public class VungleAdListener : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-        string[] str = new String[] { AdConstants.vunglePlacementID };
-        Vungle.init(AdConstants.vungleAppID, str);
+        string[] placements = new String[] { AdConstants.vunglePlacementID };
+        Vungle.init(AdConstants.vungleAppID, placements);
         initializeEventHandlers();
     }
     public void LoadVungleAdAd()

@@ -856,8 +856,8 @@ public class playerAnimation : MonoBehaviour
 
 	private void punchEffects(int effect)
 	{
-		GameObject get = Instantiate (Resources.Load ("Effects/HitEffect" + effect)) as GameObject;
-		get.transform.position = new Vector3 (this.transform.position.x, this.transform.position.y + 2.5f, this.transform.position.z);
+		GameObject hitEffect = Instantiate (Resources.Load ("Effects/HitEffect" + effect)) as GameObject;
+		hitEffect.transform.position = new Vector3 (this.transform.position.x, this.transform.position.y + 2.5f, this.transform.position.z);
 	}
 
 }

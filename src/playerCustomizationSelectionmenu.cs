@@ -187,10 +187,10 @@ public class playerCustomizationSelectionmenu : MonoBehaviour {
 		GameObject Header = GameObject.FindGameObjectWithTag("Header");
 		if(Header!= null)
 		{
-			HeaderMenuListener temp = Header.GetComponent<HeaderMenuListener>();
-			temp.updateCoins();
-			temp.enableHomeButton();
-			temp.enableSettingButton();
+			HeaderMenuListener headerListener = Header.GetComponent<HeaderMenuListener>();
+			headerListener.updateCoins();
+			headerListener.enableHomeButton();
+			headerListener.enableSettingButton();
 		}
 	}
 	

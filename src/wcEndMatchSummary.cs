@@ -47,9 +47,9 @@ public class wcEndMatchSummary : MonoBehaviour {
 	/// </summary>
 	void Start() {
 		//send the game over event to the ad manager
-		GameObject dummySprites = GameObject.FindGameObjectWithTag("UI");
+		GameObject ui = GameObject.FindGameObjectWithTag("UI");
 
-		if(dummySprites != null) {
+		if(ui != null) {
 			AdConstants.currentState = AdConstants.States.OnGameOver;
 
 			GameObject.FindGameObjectWithTag("UI").
@@ -222,11 +222,11 @@ public class wcEndMatchSummary : MonoBehaviour {
 		int[] otherMatchResults=new int[GameConstants.wcPlayingTeams.Count];
 		for(int i=4;i<otherMatchResults.Length;i=i+4)
 		{
-			int n=UnityEngine.Random.Range(0,2);
+			int outcome=UnityEngine.Random.Range(0,2);
 
 			if(GameConstants.wcMatchNumber==1)
 			{
-				switch(n)
+				switch(outcome)
 				{
 				case 0:
 					otherMatchResults[i]=0;
@@ -245,7 +245,7 @@ public class wcEndMatchSummary : MonoBehaviour {
 			}
 			if(GameConstants.wcMatchNumber==2)
 			{
-				switch(n)
+				switch(outcome)
 				{
 				case 0:
 					otherMatchResults[i]=0;
@@ -266,7 +266,7 @@ public class wcEndMatchSummary : MonoBehaviour {
 			if(GameConstants.wcMatchNumber==3)
 			{
 
-				switch(n)
+				switch(outcome)
 				{
 				case 0:
 					otherMatchResults[i]=0;otherMatchResults[i+1]=2;otherMatchResults[i+2]=0;otherMatchResults[i+3]=2;
