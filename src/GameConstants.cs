@@ -635,7 +635,7 @@ public class GameConstants
             PlayerPrefs.SetInt("wcKOMatchNumber", wcknockoutMatch);
             Debug.Log("WC_STATUS_wcMatchNumber_" + wcMatchNumber + "_wcKOMatchNumber_" + wcknockoutMatch);
             GameStorage.wcSave(wcPlayingTeams);
-            GameStorage.wcS4Save(wcSFTeams);
+            GameStorage.wcSFSave(wcSFTeams);
             GameStorage.wcFinalSave(wcFinalTeams);
             wcSaveWinningTeam();
             PlayerPrefs.Save();

@@ -8,7 +8,7 @@ using UnityEngine;
 public class GameStorage
 {
 	public static void wcSave(ArrayList teams) { save("wcPlayingTeams", teams); }
-	public static void wcS4Save(ArrayList teams) { save("wcSFTeams", teams); }
+	public static void wcSFSave(ArrayList teams) { save("wcSFTeams", teams); }
 	public static void wcFinalSave(ArrayList teams) { save("wcFinalTeams", teams); }
 
 	public static void wcLoad() { load("wcPlayingTeams", GameConstants.wcPlayingTeams); }
