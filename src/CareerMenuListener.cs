@@ -17,9 +17,9 @@ public class CareerMenuListener : MonoBehaviour {
 		// the slider 0.375.
 		float koMatchesPlayed = GameConstants.suddenDeathMatchNumber-1;
 		
-		KOMatchProgress.value = koMatchesPlayed/8.0f;
+		KOMatchProgress.value = koMatchesPlayed/GameConstants.suddenDeathTotalMatches;
 
-		totalKOteamsLabel.text = ""+(GameConstants.suddenDeathMatchNumber-1)+"/8";
+		totalKOteamsLabel.text = ""+(GameConstants.suddenDeathMatchNumber-1)+"/"+GameConstants.suddenDeathTotalMatches;
 
 
 		GameConstants.wcLoadtournamentStaticVariablesValue();

@@ -54,7 +54,7 @@ public class TournamentPostMatchSummary : MonoBehaviour
 		bonusLabel.GetComponent<UILocalize>().key=bonusLabel.text;
 		Localization.LoadAndSelect(Localization.language);
 		
-		if(GameConstants.suddenDeathMatchNumber == 8 && GameConstants.winner == GameConstants.Winner.PLAYER)
+		if(GameConstants.suddenDeathMatchNumber == GameConstants.suddenDeathTotalMatches && GameConstants.winner == GameConstants.Winner.PLAYER)
 		{
 		print("//////////////-condition true");
 			Destroy(mainmenuButton);

@@ -100,7 +100,7 @@ public class wcEndMatchSummary : MonoBehaviour {
 
 		dispayStoreItemDialog();
 		//advance the tournament match counters
-		if(GameConstants.wcMatchNumber == 3) {
+		if(GameConstants.wcMatchNumber == GameConstants.wcTotalMatches) {
 			if(GameModeManager.mode == GameModeManager.GameMode.WORLDCUP) {
 				GameAnalyticsManager.SendCustomEvent("tournament:win");
 			} else {
@@ -331,7 +331,7 @@ public class wcEndMatchSummary : MonoBehaviour {
 		
 
 			
-			if(GameConstants.wcMatchNumber == 3 && GameConstants.wcknockoutMatch > 0)
+			if(GameConstants.wcMatchNumber == GameConstants.wcTotalMatches && GameConstants.wcknockoutMatch > 0)
 			{
 				GameConstants.wcknockoutMatch--;
 			}
